@@ -1,0 +1,1364 @@
+using CommHepler;
+using DataProvider;
+using Newtonsoft.Json;
+using NetworkCommsDotNet;
+using NetworkCommsDotNet.Connections;
+using NetworkCommsDotNet.DPSBase;
+using log4net;
+using Entity;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Runtime.CompilerServices;
+
+namespace DataAgent
+{
+    /// <summary>
+    /// 网络数据代理客户端
+    /// </summary>
+    public class NetworkDataAgent : IMainDataAgent
+    {
+        #region 日志对象
+        /// <summary>
+        /// A single static logger is shared by every instance of this agent.
+        /// </summary>
+        private static ILog logger = LogManager.GetLogger(typeof(NetworkDataAgent));
+        #endregion
+
+        #region 属性
+        /// <summary>
+        /// 代理类型
+        /// </summary>
+        public AgentType AgentType
+        {
+            get
+            {
+                return default(AgentType);
+            }
+        }
+
+        /// <summary>
+        /// 账户名
+        /// </summary>
+        public string Account { get; private set; }
+
+        /// <summary>
+        /// 当前命令通信链接
+        /// </summary>
+        public static Connection Connection { get; private set; }
+
+        #region Client参数
+        private string User { get; set; }
+
+        private string Password { get; set; }
+
+        private string ClientVersion { get; set; }
+
+        private string ClientRequestSignKey;
+        #endregion
+
+        #region 设置属性
+
+        /// <summary>
+        /// 数据库结构版本，用于客户端检测软件更新
+        /// </summary>
+        public string ConfigDbVersion 
+        { 
+            get
+            {
+                return null;
+            }
+        }
+    
+        /// <summary>
+        /// 业务类型列表
+        /// </summary>
+        public List<string> ConfigPayTypes
+        {
+            get
+            {
+                return null;
+            }
+            set
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 公司名称
+        /// </summary>
+        public string ConfigCompanyName
+        {
+            get
+            {
+                return null;
+            }
+            set
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 是否启用开票管理
+        /// </summary>
+        public bool ConfigIsInvoiceEnabled
+        {
+            get
+            {
+                return true;
+            }
+            set
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 下一个单据号：1
+        /// </summary>
+        public int ConfigNextNo_YS
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 下一个单据号：2
+        /// </summary>
+        public int ConfigNextNo_SK
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 下一个单据号：3
+        /// </summary>
+        public int ConfigNextNo_YF
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// 下一个单据号：4
+        /// </summary>
+        public int ConfigNextNo_FK
+        {
+            get
+            {
+                return 0;
+            }
+        }
+        #endregion
+        #endregion
+
+        #region 构造
+        /// <summary>
+        /// 构造
+        /// </summary>
+        /// <param name="connection">通信对象</param>
+        /// <param name="clientVersion">客户端版本</param>
+        public NetworkDataAgent(Connection connection, string clientVersion)
+        {
+            // User and Account start from the same client name. Later code can change either one
+            // without changing the other.
+            this.User = this.Account = NetworkData.GClientName;
+            // The password starts as an empty string rather than null, so code that reads it
+            // before a login does not have to check for null.
+            this.Password = "";
+            this.ClientVersion = clientVersion;
+
+            // The user, password and client version are set first, so ChangeConnection runs with
+            // all client parameters already in place. Connection is static, so switching it here
+            // also changes the connection that every other instance sees.
+            this.ChangeConnection(connection);
+        }
+
+        /// <summary>
+        /// 切换通信对象
+        /// </summary>
+        /// <param name="connection">通信对象</param>
+        public void ChangeConnection(Connection connection)
+        {
+        }
+        #endregion
+
+        #region 用户相关
+        /// <summary>
+        /// 更改密码
+        /// </summary>
+        /// <param name="user">用户名</param>
+        /// <param name="password">新密码</param>
+        public void ChangeUserPassword(string user, string password)
+        {
+        }
+        #endregion
+
+        #region 账套相关
+        /// <summary>
+        /// 数据库还原
+        /// </summary>
+        /// <param name="dbPath">数据文件路径</param>
+        /// <returns>是否成功</returns>
+        public bool DataBaseRestore(string dbPath)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 账户信息获取
+        /// </summary>
+        /// <returns>账户信息字典</returns>
+        public Dictionary<string, object> AccountInfoGet()
+        {
+            return null;
+        }
+        #endregion
+
+        #region 重连
+        /// <summary>
+        /// 重新登录
+        /// </summary>
+        public void Reconnect()
+        {
+        }
+        #endregion
+
+        #region 通信相关方法
+        /// <summary>
+        /// 检查连接
+        /// </summary>
+        private void CheckConnection()
+        {
+        }
+
+        /// <summary>
+        /// 添加基础信息
+        /// </summary>
+        /// <param name="dic">字典</param>
+        /// <returns>字典</returns>
+        private Dictionary<string, object> AppedBaseInfo(Dictionary<string, object> dic)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 发送请求并接收josn字典对象
+        /// </summary>
+        /// <param name="sendType">发送类型</param>
+        /// <param name="returnType">结果类型</param>
+        /// <param name="dic">发送参数字典</param>
+        /// <returns>返回字典</returns>
+        private MyServerResponse SendReceiveObject(string sendType, string returnType, Dictionary<string, object> dic)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 发送请求并接收josn字典对象
+        /// </summary>
+        /// <typeparam name="T">请求类型</typeparam>
+        /// <param name="sendType">发送类型</param>
+        /// <param name="returnType">结果类型</param>
+        /// <param name="timeOut">超时</param>
+        /// <param name="request">请求对象</param>
+        /// <returns>返回对象</returns>
+        private MyServerResponse SendReceiveObject<T>(string sendType, string returnType, int timeOut, T request)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 仅发送请求
+        /// </summary>
+        /// <param name="sendType">发送类型</param>
+        /// <param name="dic">发送参数字典</param>
+        private void SendObject(string sendType, Dictionary<string, object> dic)
+        {
+        }
+
+        /// <summary>
+        /// 仅发送请求
+        /// </summary>
+        /// <typeparam name="T">发送参数类型</typeparam>
+        /// <param name="sendType">发送类型</param>
+        /// <param name="request">发送的参数对象</param>
+        private void SendObject<T>(string sendType, T request)
+        {
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <typeparam name="T">返回类型</typeparam>
+        /// <param name="sendType">发送类型</param>
+        /// <param name="returnType">返回类型</param>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>列表</returns>
+        private List<T> GetList<T>(string sendType, string returnType, object filter, int count)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 默认超时
+        /// </summary>
+        private static int defaultTimeOut = 5000;
+        #endregion
+
+        #region IMainDataAgent接口相关方法
+        #region 设置相关
+
+        /// <summary>
+        /// 获取设置值
+        /// </summary>
+        /// <param name="key">键</param>
+        /// <param name="defaultValue">不存在时的缺省值</param>
+        /// <returns>键值或缺省值</returns>
+        public string ConfigGet(string key, string defaultValue = "")
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 设置
+        /// </summary>
+        /// <param name="key">键</param>
+        /// <param name="value">键值</param>
+        /// <returns>是否成功</returns>
+        public bool ConfigSet(string key, string value)
+        {
+            return true;
+        }
+        #endregion
+
+        #region 用户相关
+
+        /// <summary>
+        /// 用户登录，账户为空，但用户名与密码一样时也可登录
+        /// </summary>
+        /// <param name="account">账户</param>
+        /// <param name="user">用户名</param>
+        /// <param name="password">密码</param>
+        /// <param name="message">错误信息</param>
+        /// <returns>登录用户</returns>
+        public MyUser UserLogin(string account, string user, string password, out string message)
+        {
+            message = null;
+
+            return null;
+        }
+
+        /// <summary>
+        /// 获取单个用户
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个用户</returns>
+        public MyUser UserGetOne(MyUser filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyUser> UserGetList(MyUser filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">条目</param>
+        /// <returns>是否成功</returns>
+        public bool UserInsert(MyUser entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">条目</param>
+        /// <returns>是否成功</returns>
+        public bool UserUpdate(MyUser entry)
+        {
+            return true;
+
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">条目的ID</param>
+        /// <returns>是否成功</returns>
+        public bool UserDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region  Project----项目相关操作
+
+        /// <summary>
+        /// 获取单个项目
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个项目</returns>
+        public MyProject ProjectGetOne(MyProject filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyProject> ProjectGetList(MyProjectFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool ProjectInsert(MyProject entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool ProjectUpdate(MyProject entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool ProjectDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region  Bank----银行相关操作
+
+        /// <summary>
+        /// 获取单个银行
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个银行</returns>
+        public MyBank BankGetOne(MyBank filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyBank> BankGetList(MyBankFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool BankInsert(MyBank entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool BankUpdate(MyBank entry)
+        {
+
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool BankDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region  Off----提成相关操作
+
+        /// <summary>
+        /// 获取总提成
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>获取总提成</returns>
+        public decimal OffGetSumAmount(string companyId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取单个提成
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个提成</returns>
+        public MyOff OffGetOne(MyOff filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyOff> OffGetList(MyOffFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool OffInsert(MyOff entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool OffUpdate(MyOff entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool OffDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region  Employee----销售相关操作
+
+        /// <summary>
+        /// 获取单个销售
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个销售</returns>
+        public MyEmployee EmployeeGetOne(MyEmployee filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyEmployee> EmployeeGetList(MyEmployee filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool EmployeeInsert(MyEmployee entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool EmployeeUpdate(MyEmployee entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool EmployeeDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region Company----往来单位相关操作
+
+        /// <summary>
+        /// 获取公司1的类别
+        /// </summary>
+        /// <param name="isPayable">是否包含应付</param>
+        /// <param name="isReceivable">是否包含应收</param>
+        /// <returns>公司1的类别</returns>
+        public List<string> CompanyGetCategorys1(bool? isPayable, bool? isReceivable)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取公司2的类别
+        /// </summary>
+        /// <param name="isPayable">是否包含应付</param>
+        /// <param name="isReceivable">是否包含应收</param>
+        /// <param name="category1">公司1的类别</param>
+        /// <returns>公司2的类别</returns>
+        public List<string> CompanyGetCategorys2(bool? isPayable, bool? isReceivable, string category1)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取单个公司
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个公司</returns>
+        public MyCompany CompanyGetOne(MyCompany filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyCompany> CompanyGetList(MyCompanyFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool CompanyInsert(MyCompany entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool CompanyUpdate(MyCompany entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">Id</param>
+        /// <returns>是否成功</returns>
+        public bool CompanyDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region Payable----应付款相关操作
+
+        /// <summary>
+        /// 获取应付款未结算总额
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>未结算总额</returns>
+        public decimal PayableGetSumUnSettled(string companyId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应付款未开票总额
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>未开票总额</returns>
+        public decimal PayableGetSumUnInvoice(string companyId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应付款未结算的最小发生日期
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>最小发生日期</returns>
+        public DateTime PayableGetMinStartDateUnSettled(string companyId)
+        {
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// 获取单个应付
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应付</returns>
+        public MyPayable PayableGetOne(MyPayable filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyPayable> PayableGetList(MyPayableFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据提醒计划，获取最近需要关注的应付款列表
+        /// </summary>
+        /// <param name="date">日期</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>需要关注的应付款列表</returns>
+        public List<MyPayable> PayableGetListByReminding(DateTime date, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>插入成功后的实体Id</returns>
+        public string PayableInsert(MyPayable entry)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool PayableUpdate(MyPayable entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool PayableDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region PayableDetail----应付款明细相关操作
+
+        /// <summary>
+        /// 获取单个应付明细
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应付明细</returns>
+        public MyPayableDetail PayableDetailGetOne(MyPayableDetail filter)
+        {
+            return null;
+        }
+        
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyPayableDetail> PayableDetailGetList(MyPayableDetailFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <param name="relations">关联的应付款</param>
+        /// <param name="payableId">若新建应付款时，指定此应付款Id</param>
+        /// <returns>插入成功后的实体Id</returns>
+        public string PayableDetailInsert(MyPayableDetail entry, List<MyPayableDetailRelation> relations, string payableId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool PayableDetailDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region PayableDetailRelation----应付款明细拆分相关操作
+
+        /// <summary>
+        /// 获取应付明细拆分发生金额总和
+        /// </summary>
+        /// <param name="payableId">应付ID</param>
+        /// <returns>应付明细拆分发生金额总和</returns>
+        public decimal PayableDetailRelationGetSumAmount(string payableId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应付明细拆分发生日期的最小值
+        /// </summary>
+        /// <param name="payableId">应付ID</param>
+        /// <returns>应付明细拆分发生日期的最小值</returns>
+        public DateTime PayableDetailRelationGetMinStartTime(string payableId)
+        {
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// 获取单个应付明细拆分
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应付明细拆分</returns>
+        public MyPayableDetailRelation PayableDetailRelationGetOne(MyPayableDetailRelation filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyPayableDetailRelation> PayableDetailRelationGetList(MyPayableDetailRelationFilter filter, int count = 0)
+        {
+            return null;
+        }
+        #endregion
+
+
+
+        #region PayableInvoice----应付款开票相关操作
+
+        /// <summary>
+        /// 获取单个应付开票
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应付开票</returns>
+        public MyPayableInvoice PayableInvoiceGetOne(MyPayableInvoice filter)
+        {
+            return null;
+        }
+        
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyPayableInvoice> PayableInvoiceGetList(MyPayableInvoiceFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <param name="relations">关联的应付款</param>
+        /// <param name="payableId">若新建应付款时，指定此应付款Id</param>
+        /// <returns>插入成功后的实体Id</returns>
+        public string PayableInvoiceInsert(MyPayableInvoice entry, List<MyPayableInvoiceRelation> relations, string payableId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool PayableInvoiceDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region PayableInvoiceRelation----应付款开票拆分相关操作
+
+        /// <summary>
+        /// 获取应付开票拆分发生金额总和
+        /// </summary>
+        /// <param name="payableId">应付ID</param>
+        /// <returns>应付开票拆分发生金额总和</returns>
+        public decimal PayableInvoiceRelationGetSumAmount(string payableId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应付开票拆分发生日期的最小值
+        /// </summary>
+        /// <param name="payableId">应付ID</param>
+        /// <returns>应付开票拆分发生日期的最小值</returns>
+        public DateTime PayableInvoiceRelationGetMinStartTime(string payableId)
+        {
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// 获取单个应付开票拆分
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应付开票拆分</returns>
+        public MyPayableInvoiceRelation PayableInvoiceRelationGetOne(MyPayableInvoiceRelation filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyPayableInvoiceRelation> PayableInvoiceRelationGetList(MyPayableInvoiceRelationFilter filter, int count = 0)
+        {
+            return null;
+        }
+        #endregion
+
+        #region Receivable----应收款相关操作
+
+        /// <summary>
+        /// 获取应收款未结算总额
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>未结算总额</returns>
+        public decimal ReceivableGetSumUnSettled(string companyId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应收款未开票总额
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>未开票总额</returns>
+        public decimal ReceivableGetSumUnInvoice(string companyId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应收款未结算的最小发生日期
+        /// </summary>
+        /// <param name="companyId">公司ID</param>
+        /// <returns>最小发生日期</returns>
+        public DateTime ReceivableGetMinStartDateUnSettled(string companyId)
+        {
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// 获取单个应收
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应收</returns>
+        public MyReceivable ReceivableGetOne(MyReceivable filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyReceivable> ReceivableGetList(MyReceivableFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据提醒计划，获取最近需要关注的应收款列表
+        /// </summary>
+        /// <param name="date">日期</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>需要关注的应收款列表</returns>
+        public List<MyReceivable> ReceivableGetListByReminding(DateTime date, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>插入成功后的实体Id</returns>
+        public string ReceivableInsert(MyReceivable entry)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <returns>是否成功</returns>
+        public bool ReceivableUpdate(MyReceivable entry)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool ReceivableDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region ReceivableDetail----应收款明细相关操作
+
+        /// <summary>
+        /// 获取单个应收明细
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>准确的一条</returns>
+        public MyReceivableDetail ReceivableDetailGetOne(MyReceivableDetail filter)
+        {
+            return null;
+        }
+        
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyReceivableDetail> ReceivableDetailGetList(MyReceivableDetailFilter filter, int count = 0)
+        {
+            return null;
+        }
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <param name="relations">关联的应收款</param>
+        /// <param name="receivableId">若新建应收款时，指定此应收款Id</param>
+        /// <returns>插入成功后的实体Id</returns>
+        public string ReceivableDetailInsert(MyReceivableDetail entry, List<MyReceivableDetailRelation> relations, string receivableId = null)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool ReceivableDetailDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region ReceivableDetailRelation----应收款明细拆分相关操作
+
+        /// <summary>
+        /// 获取应收明细拆分发生金额总和
+        /// </summary>
+        /// <param name="receivableId">应收ID</param>
+        /// <returns>应收明细拆分发生金额总和</returns>
+        public decimal ReceivableDetailRelationGetSumAmount(string receivableId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应收明细拆分发生日期的最小值
+        /// </summary>
+        /// <param name="receivableId">应收ID</param>
+        /// <returns>应收明细拆分发生日期的最小值</returns>
+        public DateTime ReceivableDetailRelationGetMinStartTime(string receivableId)
+        {
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// 获取单个应收明细拆分
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应收明细拆分</returns>
+        public MyReceivableDetailRelation ReceivableDetailRelationGetOne(MyReceivableDetailRelation filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyReceivableDetailRelation> ReceivableDetailRelationGetList(MyReceivableDetailRelationFilter filter, int count = 0)
+        {
+            return null;
+        }
+        #endregion
+
+
+
+        #region ReceivableInvoice----应收款开票相关操作
+
+        /// <summary>
+        /// 获取单个应收开票
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>准确的一条</returns>
+        public MyReceivableInvoice ReceivableInvoiceGetOne(MyReceivableInvoice filter)
+        {
+            return null;
+        }
+        
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyReceivableInvoice> ReceivableInvoiceGetList(MyReceivableInvoiceFilter filter, int count = 0)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 插入
+        /// </summary>
+        /// <param name="entry">实体</param>
+        /// <param name="relations">关联的应收款</param>
+        /// <param name="receivableId">若新建应收款时，指定此应收款Id</param>
+        /// <returns>插入成功后的实体Id</returns>
+        public string ReceivableInvoiceInsert(MyReceivableInvoice entry, List<MyReceivableInvoiceRelation> relations, string receivableId = null)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 删除
+        /// </summary>
+        /// <param name="id">ID</param>
+        /// <returns>是否成功</returns>
+        public bool ReceivableInvoiceDelete(string id)
+        {
+            return true;
+        }
+        #endregion
+
+        #region ReceivableInvoiceRelation----应收款开票拆分相关操作
+
+        /// <summary>
+        /// 获取应收开票拆分发生金额总和
+        /// </summary>
+        /// <param name="receivableId">应收ID</param>
+        /// <returns>应收开票拆分发生金额总和</returns>
+        public decimal ReceivableInvoiceRelationGetSumAmount(string receivableId)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// 获取应收开票拆分发生日期的最小值
+        /// </summary>
+        /// <param name="receivableId">应收ID</param>
+        /// <returns>应收开票拆分发生日期的最小值</returns>
+        public DateTime ReceivableInvoiceRelationGetMinStartTime(string receivableId)
+        {
+            return default(DateTime);
+        }
+
+        /// <summary>
+        /// 获取单个应收开票拆分
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <returns>单个应收开票拆分</returns>
+        public MyReceivableInvoiceRelation ReceivableInvoiceRelationGetOne(MyReceivableInvoiceRelation filter)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据筛选获取列表
+        /// </summary>
+        /// <param name="filter">筛选</param>
+        /// <param name="count">条目数，0表示全部</param>
+        /// <returns>总表</returns>
+        public List<MyReceivableInvoiceRelation> ReceivableInvoiceRelationGetList(MyReceivableInvoiceRelationFilter filter, int count = 0)
+        {
+            return null;
+        }
+        #endregion
+
+        #region 其他特殊操作
+
+        /// <summary>
+        /// 获取图表数据：应收款汇总
+        /// </summary>
+        /// <param name="timeType">时间种类，Day、Month、Quarter、Year</param>
+        /// <param name="timeStart">起始时间</param>
+        /// <param name="timeEnd">结束时间</param>
+        /// <returns>列为：date|amount</returns>
+        public DataTable ChartReceivableAmount(string timeType, DateTime timeStart, DateTime timeEnd)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取图表数据：应付款汇总
+        /// </summary>
+        /// <param name="timeType">时间种类，Day、Month、Quarter、Year</param>
+        /// <param name="timeStart">起始时间</param>
+        /// <param name="timeEnd">结束时间</param>
+        /// <returns>列为：date|amount</returns>
+        public DataTable ChartPayableAmount(string timeType, DateTime timeStart, DateTime timeEnd)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取图表数据：公司汇总
+        /// </summary>
+        /// <param name="timeStart">起始日期</param>
+        /// <param name="timeEnd">结束日期</param>
+        /// <returns>结果集</returns>
+        public List<MySumItem> ChartCompany(DateTime timeStart, DateTime timeEnd)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取图表数据：项目汇总
+        /// </summary>
+        /// <param name="timeStart">起始日期</param>
+        /// <param name="timeEnd">结束日期</param>
+        /// <returns>结果集</returns>
+        public List<MySumItem> ChartProject(DateTime timeStart, DateTime timeEnd)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取图表数据：银行汇总
+        /// </summary>
+        /// <param name="timeStart">起始日期</param>
+        /// <param name="timeEnd">结束日期</param>
+        /// <returns>结果集</returns>
+        public List<MySumItem> ChartBank(DateTime timeStart, DateTime timeEnd)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取图表数据：销售汇总
+        /// </summary>
+        /// <param name="timeStart">起始日期</param>
+        /// <param name="timeEnd">结束日期</param>
+        /// <returns>结果集</returns>
+        public List<MyAgentSum> ChartAgent(DateTime timeStart, DateTime timeEnd)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取当前状态
+        /// </summary>
+        /// <returns>实体</returns>
+        public MyDataStatus DataStatusGet()
+        {
+            return null;
+        }
+        #endregion
+
+        #region 测试
+        /// <summary>
+        /// 测试
+        /// </summary>
+        /// <returns>测试结果</returns>
+        public List<MyUser> Test()
+        {
+            return null;
+        }
+        #endregion
+        #endregion
+    }
+}
