@@ -1,5 +1,5 @@
 using CommHepler;
-using DataProvider;
+using ALVELIO.DataProvider;
 using Newtonsoft.Json;
 using NetworkCommsDotNet;
 using NetworkCommsDotNet.Connections;

@@ -1,0 +1,11 @@
+using Entity;
+
+namespace Entity
+{
+    /// <summary>
+    /// Adds no fields; filtering uses the relation's own properties.
+    /// </summary>
+    public class MyReceivableDetailRelationFilter : MyReceivableDetailRelation
+    {
+    }
+}
