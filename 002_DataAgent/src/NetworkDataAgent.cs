@@ -9,7 +9,11 @@ using Entity;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace DataAgent
 {
@@ -33,7 +37,7 @@ namespace DataAgent
         {
             get
             {
-                return default(AgentType);
+                return AgentType.Network;
             }
         }
 
@@ -55,6 +59,11 @@ namespace DataAgent
         private string ClientVersion { get; set; }
 
         private string ClientRequestSignKey;
+
+        /// <summary>
+        /// 是否已登录成功，重连后据此重新登录
+        /// </summary>
+        private bool logined;
         #endregion
 
         #region 设置属性
@@ -66,7 +75,7 @@ namespace DataAgent
         { 
             get
             {
-                return null;
+                return this.ConfigGet("DbVersion");
             }
         }
     
@@ -77,11 +86,11 @@ namespace DataAgent
         {
             get
             {
-                return null;
+                return JsonConvert.DeserializeObject<List<string>>(this.ConfigGet("PayTypes", "[]"));
             }
             set
             {
-
+                this.ConfigSet("PayTypes", JsonConvert.SerializeObject(value));
             }
         }
 
@@ -92,11 +101,11 @@ namespace DataAgent
         {
             get
             {
-                return null;
+                return this.ConfigGet("CompanyName");
             }
             set
             {
-
+                this.ConfigSet("CompanyName", value);
             }
         }
 
@@ -107,11 +116,11 @@ namespace DataAgent
         {
             get
             {
-                return true;
+                return bool.Parse(this.ConfigGet("IsInvoiceEnabled", "True"));
             }
             set
             {
-
+                this.ConfigSet("IsInvoiceEnabled", value.ToString());
             }
         }
 
@@ -122,7 +131,7 @@ namespace DataAgent
         {
             get
             {
-                return 0;
+                return int.Parse(this.ConfigGet("NextNo_YS", "1"));
             }
         }
 
@@ -133,7 +142,7 @@ namespace DataAgent
         {
             get
             {
-                return 0;
+                return int.Parse(this.ConfigGet("NextNo_SK", "1"));
             }
         }
 
@@ -144,7 +153,7 @@ namespace DataAgent
         {
             get
             {
-                return 0;
+                return int.Parse(this.ConfigGet("NextNo_YF", "1"));
             }
         }
 
@@ -155,7 +164,7 @@ namespace DataAgent
         {
             get
             {
-                return 0;
+                return int.Parse(this.ConfigGet("NextNo_FK", "1"));
             }
         }
         #endregion
@@ -189,6 +198,9 @@ namespace DataAgent
         /// <param name="connection">通信对象</param>
         public void ChangeConnection(Connection connection)
         {
+            Connection = connection;
+            MyServerResponse response = this.SendReceiveObject("ClientConnect", "ClientConnectResult", new Dictionary<string, object>());
+            this.ClientRequestSignKey = response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
         #endregion
 
@@ -200,6 +212,11 @@ namespace DataAgent
         /// <param name="password">新密码</param>
         public void ChangeUserPassword(string user, string password)
         {
+            this.SendObject("ChangeUserPassword", new Dictionary<string, object>() { { "user", user }, { "password", password } });
+            if (user == this.User)
+            {
+                this.Password = password;
+            }
         }
         #endregion
 
@@ -211,7 +228,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool DataBaseRestore(string dbPath)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("DataBaseRestore", "DataBaseRestoreResult", new Dictionary<string, object>() { { "data", Convert.ToBase64String(File.ReadAllBytes(dbPath)) } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -220,7 +238,8 @@ namespace DataAgent
         /// <returns>账户信息字典</returns>
         public Dictionary<string, object> AccountInfoGet()
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("AccountInfoGet", "AccountInfoGetResult", new Dictionary<string, object>());
+            return response.Success ? JsonConvert.DeserializeObject<Dictionary<string, object>>(response.Data) : null;
         }
         #endregion
 
@@ -230,6 +249,12 @@ namespace DataAgent
         /// </summary>
         public void Reconnect()
         {
+            this.ChangeConnection(TCPConnection.GetConnection(Connection.ConnectionInfo));
+            if (this.logined)
+            {
+                string message;
+                this.UserLogin(this.Account, this.User, this.Password, out message);
+            }
         }
         #endregion
 
@@ -239,6 +264,10 @@ namespace DataAgent
         /// </summary>
         private void CheckConnection()
         {
+            if (Connection.ConnectionInfo.ConnectionState == NetworkCommsDotNet.ConnectionState.Shutdown)
+            {
+                this.Reconnect();
+            }
         }
 
         /// <summary>
@@ -248,7 +277,21 @@ namespace DataAgent
         /// <returns>字典</returns>
         private Dictionary<string, object> AppedBaseInfo(Dictionary<string, object> dic)
         {
-            return null;
+            dic["Account"] = this.Account;
+            dic["User"] = this.User;
+            dic["Password"] = this.Password;
+            dic["ClientVersion"] = this.ClientVersion;
+            return dic;
+        }
+
+        /// <summary>
+        /// 请求签名：参数与签名密钥的MD5
+        /// </summary>
+        /// <param name="arguments">参数</param>
+        /// <returns>签名</returns>
+        private string Sign(string arguments)
+        {
+            return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(arguments + this.ClientRequestSignKey))).ToLower();
         }
 
         /// <summary>
@@ -260,7 +303,14 @@ namespace DataAgent
         /// <returns>返回字典</returns>
         private MyServerResponse SendReceiveObject(string sendType, string returnType, Dictionary<string, object> dic)
         {
-            return null;
+            this.CheckConnection();
+            string arguments = JsonConvert.SerializeObject(this.AppedBaseInfo(dic));
+            MyServerResponse response = this.SendReceiveObject(sendType, returnType, defaultTimeOut, new MyClientRequest(arguments, this.Sign(arguments)));
+            if (!response.Success)
+            {
+                logger.Error(sendType + ": " + response.Message);
+            }
+            return response;
         }
 
         /// <summary>
@@ -274,7 +324,7 @@ namespace DataAgent
         /// <returns>返回对象</returns>
         private MyServerResponse SendReceiveObject<T>(string sendType, string returnType, int timeOut, T request)
         {
-            return null;
+            return Connection.SendReceiveObject<T, MyServerResponse>(sendType, returnType, timeOut, request);
         }
 
         /// <summary>
@@ -284,6 +334,9 @@ namespace DataAgent
         /// <param name="dic">发送参数字典</param>
         private void SendObject(string sendType, Dictionary<string, object> dic)
         {
+            this.CheckConnection();
+            string arguments = JsonConvert.SerializeObject(this.AppedBaseInfo(dic));
+            this.SendObject(sendType, new MyClientRequest(arguments, this.Sign(arguments)));
         }
 
         /// <summary>
@@ -294,6 +347,7 @@ namespace DataAgent
         /// <param name="request">发送的参数对象</param>
         private void SendObject<T>(string sendType, T request)
         {
+            Connection.SendObject(sendType, request);
         }
 
         /// <summary>
@@ -307,7 +361,8 @@ namespace DataAgent
         /// <returns>列表</returns>
         private List<T> GetList<T>(string sendType, string returnType, object filter, int count)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject(sendType, returnType, new Dictionary<string, object>() { { "filter", filter }, { "count", count } });
+            return response.Success ? JsonConvert.DeserializeObject<List<T>>(response.Data) : null;
         }
 
         /// <summary>
@@ -327,7 +382,8 @@ namespace DataAgent
         /// <returns>键值或缺省值</returns>
         public string ConfigGet(string key, string defaultValue = "")
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ConfigGet", "ConfigGetResult", new Dictionary<string, object>() { { "key", key }, { "defaultValue", defaultValue } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -338,7 +394,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ConfigSet(string key, string value)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ConfigSet", "ConfigSetResult", new Dictionary<string, object>() { { "key", key }, { "value", value } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -354,9 +411,17 @@ namespace DataAgent
         /// <returns>登录用户</returns>
         public MyUser UserLogin(string account, string user, string password, out string message)
         {
-            message = null;
-
-            return null;
+            MyServerResponse response = this.SendReceiveObject("UserLogin", "UserLoginResult", new Dictionary<string, object>() { { "account", account }, { "user", user }, { "password", password } });
+            message = response.Message;
+            if (!response.Success)
+            {
+                return null;
+            }
+            this.Account = account;
+            this.User = user;
+            this.Password = password;
+            this.logined = true;
+            return JsonConvert.DeserializeObject<MyUser>(response.Data);
         }
 
         /// <summary>
@@ -366,7 +431,7 @@ namespace DataAgent
         /// <returns>单个用户</returns>
         public MyUser UserGetOne(MyUser filter)
         {
-            return null;
+            return this.GetList<MyUser>("UserGetList", "UserGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -377,7 +442,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyUser> UserGetList(MyUser filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyUser>("UserGetList", "UserGetListResult", filter, count);
         }
 
         /// <summary>
@@ -387,7 +452,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool UserInsert(MyUser entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("UserInsert", "UserInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -397,8 +463,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool UserUpdate(MyUser entry)
         {
-            return true;
-
+            MyServerResponse response = this.SendReceiveObject("UserUpdate", "UserUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -408,7 +474,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool UserDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("UserDelete", "UserDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -421,7 +488,7 @@ namespace DataAgent
         /// <returns>单个项目</returns>
         public MyProject ProjectGetOne(MyProject filter)
         {
-            return null;
+            return this.GetList<MyProject>("ProjectGetList", "ProjectGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -432,7 +499,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyProject> ProjectGetList(MyProjectFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyProject>("ProjectGetList", "ProjectGetListResult", filter, count);
         }
 
         /// <summary>
@@ -442,7 +509,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ProjectInsert(MyProject entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ProjectInsert", "ProjectInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -452,7 +520,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ProjectUpdate(MyProject entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ProjectUpdate", "ProjectUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -462,7 +531,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ProjectDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ProjectDelete", "ProjectDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -475,7 +545,7 @@ namespace DataAgent
         /// <returns>单个银行</returns>
         public MyBank BankGetOne(MyBank filter)
         {
-            return null;
+            return this.GetList<MyBank>("BankGetList", "BankGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -486,7 +556,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyBank> BankGetList(MyBankFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyBank>("BankGetList", "BankGetListResult", filter, count);
         }
 
         /// <summary>
@@ -496,7 +566,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool BankInsert(MyBank entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("BankInsert", "BankInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -506,8 +577,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool BankUpdate(MyBank entry)
         {
-
-            return true;
+            MyServerResponse response = this.SendReceiveObject("BankUpdate", "BankUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -517,7 +588,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool BankDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("BankDelete", "BankDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -530,7 +602,8 @@ namespace DataAgent
         /// <returns>获取总提成</returns>
         public decimal OffGetSumAmount(string companyId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("OffGetSumAmount", "OffGetSumAmountResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -540,7 +613,7 @@ namespace DataAgent
         /// <returns>单个提成</returns>
         public MyOff OffGetOne(MyOff filter)
         {
-            return null;
+            return this.GetList<MyOff>("OffGetList", "OffGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -551,7 +624,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyOff> OffGetList(MyOffFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyOff>("OffGetList", "OffGetListResult", filter, count);
         }
 
         /// <summary>
@@ -561,7 +634,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool OffInsert(MyOff entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("OffInsert", "OffInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -571,7 +645,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool OffUpdate(MyOff entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("OffUpdate", "OffUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -581,7 +656,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool OffDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("OffDelete", "OffDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -594,7 +670,7 @@ namespace DataAgent
         /// <returns>单个销售</returns>
         public MyEmployee EmployeeGetOne(MyEmployee filter)
         {
-            return null;
+            return this.GetList<MyEmployee>("EmployeeGetList", "EmployeeGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -605,7 +681,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyEmployee> EmployeeGetList(MyEmployee filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyEmployee>("EmployeeGetList", "EmployeeGetListResult", filter, count);
         }
 
         /// <summary>
@@ -615,7 +691,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool EmployeeInsert(MyEmployee entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("EmployeeInsert", "EmployeeInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -625,7 +702,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool EmployeeUpdate(MyEmployee entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("EmployeeUpdate", "EmployeeUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -635,7 +713,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool EmployeeDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("EmployeeDelete", "EmployeeDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -649,7 +728,8 @@ namespace DataAgent
         /// <returns>公司1的类别</returns>
         public List<string> CompanyGetCategorys1(bool? isPayable, bool? isReceivable)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("CompanyGetCategorys1", "CompanyGetCategorys1Result", new Dictionary<string, object>() { { "isPayable", isPayable }, { "isReceivable", isReceivable } });
+            return response.Success ? JsonConvert.DeserializeObject<List<string>>(response.Data) : null;
         }
 
         /// <summary>
@@ -661,7 +741,8 @@ namespace DataAgent
         /// <returns>公司2的类别</returns>
         public List<string> CompanyGetCategorys2(bool? isPayable, bool? isReceivable, string category1)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("CompanyGetCategorys2", "CompanyGetCategorys2Result", new Dictionary<string, object>() { { "isPayable", isPayable }, { "isReceivable", isReceivable }, { "category1", category1 } });
+            return response.Success ? JsonConvert.DeserializeObject<List<string>>(response.Data) : null;
         }
 
         /// <summary>
@@ -671,7 +752,7 @@ namespace DataAgent
         /// <returns>单个公司</returns>
         public MyCompany CompanyGetOne(MyCompany filter)
         {
-            return null;
+            return this.GetList<MyCompany>("CompanyGetList", "CompanyGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -682,7 +763,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyCompany> CompanyGetList(MyCompanyFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyCompany>("CompanyGetList", "CompanyGetListResult", filter, count);
         }
 
         /// <summary>
@@ -692,7 +773,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool CompanyInsert(MyCompany entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("CompanyInsert", "CompanyInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -702,7 +784,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool CompanyUpdate(MyCompany entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("CompanyUpdate", "CompanyUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -712,7 +795,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool CompanyDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("CompanyDelete", "CompanyDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -725,7 +809,8 @@ namespace DataAgent
         /// <returns>未结算总额</returns>
         public decimal PayableGetSumUnSettled(string companyId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("PayableGetSumUnSettled", "PayableGetSumUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -735,7 +820,8 @@ namespace DataAgent
         /// <returns>未开票总额</returns>
         public decimal PayableGetSumUnInvoice(string companyId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("PayableGetSumUnInvoice", "PayableGetSumUnInvoiceResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -745,7 +831,8 @@ namespace DataAgent
         /// <returns>最小发生日期</returns>
         public DateTime PayableGetMinStartDateUnSettled(string companyId)
         {
-            return default(DateTime);
+            MyServerResponse response = this.SendReceiveObject("PayableGetMinStartDateUnSettled", "PayableGetMinStartDateUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
         }
 
         /// <summary>
@@ -755,7 +842,7 @@ namespace DataAgent
         /// <returns>单个应付</returns>
         public MyPayable PayableGetOne(MyPayable filter)
         {
-            return null;
+            return this.GetList<MyPayable>("PayableGetList", "PayableGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -766,7 +853,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyPayable> PayableGetList(MyPayableFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyPayable>("PayableGetList", "PayableGetListResult", filter, count);
         }
 
         /// <summary>
@@ -777,7 +864,8 @@ namespace DataAgent
         /// <returns>需要关注的应付款列表</returns>
         public List<MyPayable> PayableGetListByReminding(DateTime date, int count = 0)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("PayableGetListByReminding", "PayableGetListByRemindingResult", new Dictionary<string, object>() { { "date", date }, { "count", count } });
+            return response.Success ? JsonConvert.DeserializeObject<List<MyPayable>>(response.Data) : null;
         }
 
         /// <summary>
@@ -787,7 +875,8 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string PayableInsert(MyPayable entry)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("PayableInsert", "PayableInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -797,7 +886,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableUpdate(MyPayable entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("PayableUpdate", "PayableUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -807,7 +897,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("PayableDelete", "PayableDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -820,7 +911,7 @@ namespace DataAgent
         /// <returns>单个应付明细</returns>
         public MyPayableDetail PayableDetailGetOne(MyPayableDetail filter)
         {
-            return null;
+            return this.GetList<MyPayableDetail>("PayableDetailGetList", "PayableDetailGetListResult", filter, 1)?.FirstOrDefault();
         }
         
         /// <summary>
@@ -831,7 +922,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyPayableDetail> PayableDetailGetList(MyPayableDetailFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyPayableDetail>("PayableDetailGetList", "PayableDetailGetListResult", filter, count);
         }
 
         /// <summary>
@@ -843,7 +934,8 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string PayableDetailInsert(MyPayableDetail entry, List<MyPayableDetailRelation> relations, string payableId)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("PayableDetailInsert", "PayableDetailInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "payableId", payableId } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -853,7 +945,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableDetailDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("PayableDetailDelete", "PayableDetailDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -866,7 +959,8 @@ namespace DataAgent
         /// <returns>应付明细拆分发生金额总和</returns>
         public decimal PayableDetailRelationGetSumAmount(string payableId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("PayableDetailRelationGetSumAmount", "PayableDetailRelationGetSumAmountResult", new Dictionary<string, object>() { { "payableId", payableId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -876,7 +970,8 @@ namespace DataAgent
         /// <returns>应付明细拆分发生日期的最小值</returns>
         public DateTime PayableDetailRelationGetMinStartTime(string payableId)
         {
-            return default(DateTime);
+            MyServerResponse response = this.SendReceiveObject("PayableDetailRelationGetMinStartTime", "PayableDetailRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "payableId", payableId } });
+            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
         }
 
         /// <summary>
@@ -886,7 +981,7 @@ namespace DataAgent
         /// <returns>单个应付明细拆分</returns>
         public MyPayableDetailRelation PayableDetailRelationGetOne(MyPayableDetailRelation filter)
         {
-            return null;
+            return this.GetList<MyPayableDetailRelation>("PayableDetailRelationGetList", "PayableDetailRelationGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -897,7 +992,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyPayableDetailRelation> PayableDetailRelationGetList(MyPayableDetailRelationFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyPayableDetailRelation>("PayableDetailRelationGetList", "PayableDetailRelationGetListResult", filter, count);
         }
         #endregion
 
@@ -912,7 +1007,7 @@ namespace DataAgent
         /// <returns>单个应付开票</returns>
         public MyPayableInvoice PayableInvoiceGetOne(MyPayableInvoice filter)
         {
-            return null;
+            return this.GetList<MyPayableInvoice>("PayableInvoiceGetList", "PayableInvoiceGetListResult", filter, 1)?.FirstOrDefault();
         }
         
         /// <summary>
@@ -923,7 +1018,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyPayableInvoice> PayableInvoiceGetList(MyPayableInvoiceFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyPayableInvoice>("PayableInvoiceGetList", "PayableInvoiceGetListResult", filter, count);
         }
 
         /// <summary>
@@ -935,7 +1030,8 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string PayableInvoiceInsert(MyPayableInvoice entry, List<MyPayableInvoiceRelation> relations, string payableId)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("PayableInvoiceInsert", "PayableInvoiceInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "payableId", payableId } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -945,7 +1041,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableInvoiceDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("PayableInvoiceDelete", "PayableInvoiceDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -958,7 +1055,8 @@ namespace DataAgent
         /// <returns>应付开票拆分发生金额总和</returns>
         public decimal PayableInvoiceRelationGetSumAmount(string payableId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("PayableInvoiceRelationGetSumAmount", "PayableInvoiceRelationGetSumAmountResult", new Dictionary<string, object>() { { "payableId", payableId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -968,7 +1066,8 @@ namespace DataAgent
         /// <returns>应付开票拆分发生日期的最小值</returns>
         public DateTime PayableInvoiceRelationGetMinStartTime(string payableId)
         {
-            return default(DateTime);
+            MyServerResponse response = this.SendReceiveObject("PayableInvoiceRelationGetMinStartTime", "PayableInvoiceRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "payableId", payableId } });
+            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
         }
 
         /// <summary>
@@ -978,7 +1077,7 @@ namespace DataAgent
         /// <returns>单个应付开票拆分</returns>
         public MyPayableInvoiceRelation PayableInvoiceRelationGetOne(MyPayableInvoiceRelation filter)
         {
-            return null;
+            return this.GetList<MyPayableInvoiceRelation>("PayableInvoiceRelationGetList", "PayableInvoiceRelationGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -989,7 +1088,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyPayableInvoiceRelation> PayableInvoiceRelationGetList(MyPayableInvoiceRelationFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyPayableInvoiceRelation>("PayableInvoiceRelationGetList", "PayableInvoiceRelationGetListResult", filter, count);
         }
         #endregion
 
@@ -1002,7 +1101,8 @@ namespace DataAgent
         /// <returns>未结算总额</returns>
         public decimal ReceivableGetSumUnSettled(string companyId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("ReceivableGetSumUnSettled", "ReceivableGetSumUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -1012,7 +1112,8 @@ namespace DataAgent
         /// <returns>未开票总额</returns>
         public decimal ReceivableGetSumUnInvoice(string companyId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("ReceivableGetSumUnInvoice", "ReceivableGetSumUnInvoiceResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -1022,7 +1123,8 @@ namespace DataAgent
         /// <returns>最小发生日期</returns>
         public DateTime ReceivableGetMinStartDateUnSettled(string companyId)
         {
-            return default(DateTime);
+            MyServerResponse response = this.SendReceiveObject("ReceivableGetMinStartDateUnSettled", "ReceivableGetMinStartDateUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
+            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
         }
 
         /// <summary>
@@ -1032,7 +1134,7 @@ namespace DataAgent
         /// <returns>单个应收</returns>
         public MyReceivable ReceivableGetOne(MyReceivable filter)
         {
-            return null;
+            return this.GetList<MyReceivable>("ReceivableGetList", "ReceivableGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -1043,7 +1145,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyReceivable> ReceivableGetList(MyReceivableFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyReceivable>("ReceivableGetList", "ReceivableGetListResult", filter, count);
         }
 
         /// <summary>
@@ -1054,7 +1156,8 @@ namespace DataAgent
         /// <returns>需要关注的应收款列表</returns>
         public List<MyReceivable> ReceivableGetListByReminding(DateTime date, int count = 0)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ReceivableGetListByReminding", "ReceivableGetListByRemindingResult", new Dictionary<string, object>() { { "date", date }, { "count", count } });
+            return response.Success ? JsonConvert.DeserializeObject<List<MyReceivable>>(response.Data) : null;
         }
 
         /// <summary>
@@ -1064,7 +1167,8 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string ReceivableInsert(MyReceivable entry)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ReceivableInsert", "ReceivableInsertResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -1074,7 +1178,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableUpdate(MyReceivable entry)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ReceivableUpdate", "ReceivableUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
 
         /// <summary>
@@ -1084,7 +1189,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ReceivableDelete", "ReceivableDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -1097,7 +1203,7 @@ namespace DataAgent
         /// <returns>准确的一条</returns>
         public MyReceivableDetail ReceivableDetailGetOne(MyReceivableDetail filter)
         {
-            return null;
+            return this.GetList<MyReceivableDetail>("ReceivableDetailGetList", "ReceivableDetailGetListResult", filter, 1)?.FirstOrDefault();
         }
         
         /// <summary>
@@ -1108,7 +1214,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyReceivableDetail> ReceivableDetailGetList(MyReceivableDetailFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyReceivableDetail>("ReceivableDetailGetList", "ReceivableDetailGetListResult", filter, count);
         }
         /// <summary>
         /// 插入
@@ -1119,7 +1225,8 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string ReceivableDetailInsert(MyReceivableDetail entry, List<MyReceivableDetailRelation> relations, string receivableId = null)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ReceivableDetailInsert", "ReceivableDetailInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "receivableId", receivableId } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -1129,7 +1236,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableDetailDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ReceivableDetailDelete", "ReceivableDetailDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -1142,7 +1250,8 @@ namespace DataAgent
         /// <returns>应收明细拆分发生金额总和</returns>
         public decimal ReceivableDetailRelationGetSumAmount(string receivableId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("ReceivableDetailRelationGetSumAmount", "ReceivableDetailRelationGetSumAmountResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -1152,7 +1261,8 @@ namespace DataAgent
         /// <returns>应收明细拆分发生日期的最小值</returns>
         public DateTime ReceivableDetailRelationGetMinStartTime(string receivableId)
         {
-            return default(DateTime);
+            MyServerResponse response = this.SendReceiveObject("ReceivableDetailRelationGetMinStartTime", "ReceivableDetailRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
+            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
         }
 
         /// <summary>
@@ -1162,7 +1272,7 @@ namespace DataAgent
         /// <returns>单个应收明细拆分</returns>
         public MyReceivableDetailRelation ReceivableDetailRelationGetOne(MyReceivableDetailRelation filter)
         {
-            return null;
+            return this.GetList<MyReceivableDetailRelation>("ReceivableDetailRelationGetList", "ReceivableDetailRelationGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -1173,7 +1283,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyReceivableDetailRelation> ReceivableDetailRelationGetList(MyReceivableDetailRelationFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyReceivableDetailRelation>("ReceivableDetailRelationGetList", "ReceivableDetailRelationGetListResult", filter, count);
         }
         #endregion
 
@@ -1188,7 +1298,7 @@ namespace DataAgent
         /// <returns>准确的一条</returns>
         public MyReceivableInvoice ReceivableInvoiceGetOne(MyReceivableInvoice filter)
         {
-            return null;
+            return this.GetList<MyReceivableInvoice>("ReceivableInvoiceGetList", "ReceivableInvoiceGetListResult", filter, 1)?.FirstOrDefault();
         }
         
         /// <summary>
@@ -1199,7 +1309,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyReceivableInvoice> ReceivableInvoiceGetList(MyReceivableInvoiceFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyReceivableInvoice>("ReceivableInvoiceGetList", "ReceivableInvoiceGetListResult", filter, count);
         }
 
         /// <summary>
@@ -1211,7 +1321,8 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string ReceivableInvoiceInsert(MyReceivableInvoice entry, List<MyReceivableInvoiceRelation> relations, string receivableId = null)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceInsert", "ReceivableInvoiceInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "receivableId", receivableId } });
+            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
         }
 
         /// <summary>
@@ -1221,7 +1332,8 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableInvoiceDelete(string id)
         {
-            return true;
+            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceDelete", "ReceivableInvoiceDeleteResult", new Dictionary<string, object>() { { "id", id } });
+            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
         }
         #endregion
 
@@ -1234,7 +1346,8 @@ namespace DataAgent
         /// <returns>应收开票拆分发生金额总和</returns>
         public decimal ReceivableInvoiceRelationGetSumAmount(string receivableId)
         {
-            return 0;
+            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceRelationGetSumAmount", "ReceivableInvoiceRelationGetSumAmountResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
+            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
         }
 
         /// <summary>
@@ -1244,7 +1357,8 @@ namespace DataAgent
         /// <returns>应收开票拆分发生日期的最小值</returns>
         public DateTime ReceivableInvoiceRelationGetMinStartTime(string receivableId)
         {
-            return default(DateTime);
+            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceRelationGetMinStartTime", "ReceivableInvoiceRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
+            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
         }
 
         /// <summary>
@@ -1254,7 +1368,7 @@ namespace DataAgent
         /// <returns>单个应收开票拆分</returns>
         public MyReceivableInvoiceRelation ReceivableInvoiceRelationGetOne(MyReceivableInvoiceRelation filter)
         {
-            return null;
+            return this.GetList<MyReceivableInvoiceRelation>("ReceivableInvoiceRelationGetList", "ReceivableInvoiceRelationGetListResult", filter, 1)?.FirstOrDefault();
         }
 
         /// <summary>
@@ -1265,7 +1379,7 @@ namespace DataAgent
         /// <returns>总表</returns>
         public List<MyReceivableInvoiceRelation> ReceivableInvoiceRelationGetList(MyReceivableInvoiceRelationFilter filter, int count = 0)
         {
-            return null;
+            return this.GetList<MyReceivableInvoiceRelation>("ReceivableInvoiceRelationGetList", "ReceivableInvoiceRelationGetListResult", filter, count);
         }
         #endregion
 
@@ -1280,7 +1394,8 @@ namespace DataAgent
         /// <returns>列为：date|amount</returns>
         public DataTable ChartReceivableAmount(string timeType, DateTime timeStart, DateTime timeEnd)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ChartReceivableAmount", "ChartReceivableAmountResult", new Dictionary<string, object>() { { "timeType", timeType }, { "timeStart", timeStart }, { "timeEnd", timeEnd } });
+            return response.Success ? JsonConvert.DeserializeObject<DataTable>(response.Data) : null;
         }
 
         /// <summary>
@@ -1292,7 +1407,8 @@ namespace DataAgent
         /// <returns>列为：date|amount</returns>
         public DataTable ChartPayableAmount(string timeType, DateTime timeStart, DateTime timeEnd)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ChartPayableAmount", "ChartPayableAmountResult", new Dictionary<string, object>() { { "timeType", timeType }, { "timeStart", timeStart }, { "timeEnd", timeEnd } });
+            return response.Success ? JsonConvert.DeserializeObject<DataTable>(response.Data) : null;
         }
 
         /// <summary>
@@ -1303,7 +1419,8 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MySumItem> ChartCompany(DateTime timeStart, DateTime timeEnd)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ChartCompany", "ChartCompanyResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
+            return response.Success ? JsonConvert.DeserializeObject<List<MySumItem>>(response.Data) : null;
         }
 
         /// <summary>
@@ -1314,7 +1431,8 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MySumItem> ChartProject(DateTime timeStart, DateTime timeEnd)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ChartProject", "ChartProjectResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
+            return response.Success ? JsonConvert.DeserializeObject<List<MySumItem>>(response.Data) : null;
         }
 
         /// <summary>
@@ -1325,7 +1443,8 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MySumItem> ChartBank(DateTime timeStart, DateTime timeEnd)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ChartBank", "ChartBankResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
+            return response.Success ? JsonConvert.DeserializeObject<List<MySumItem>>(response.Data) : null;
         }
 
         /// <summary>
@@ -1336,7 +1455,8 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MyAgentSum> ChartAgent(DateTime timeStart, DateTime timeEnd)
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("ChartAgent", "ChartAgentResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
+            return response.Success ? JsonConvert.DeserializeObject<List<MyAgentSum>>(response.Data) : null;
         }
 
         /// <summary>
@@ -1345,7 +1465,8 @@ namespace DataAgent
         /// <returns>实体</returns>
         public MyDataStatus DataStatusGet()
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("DataStatusGet", "DataStatusGetResult", new Dictionary<string, object>());
+            return response.Success ? JsonConvert.DeserializeObject<MyDataStatus>(response.Data) : null;
         }
         #endregion
 
@@ -1356,7 +1477,8 @@ namespace DataAgent
         /// <returns>测试结果</returns>
         public List<MyUser> Test()
         {
-            return null;
+            MyServerResponse response = this.SendReceiveObject("Test", "TestResult", new Dictionary<string, object>());
+            return response.Success ? JsonConvert.DeserializeObject<List<MyUser>>(response.Data) : null;
         }
         #endregion
         #endregion

@@ -1,0 +1,305 @@
+// Stand-in for the data server that NetworkDataAgent talks to: its tables are held in memory and
+// written to a JSON data file after each change; each request is answered by the method of its
+// packet type, or by the generic operation on its table.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using CommHepler;
+using Entity;
+using NetworkCommsDotNet;
+using NetworkCommsDotNet.Connections;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace DataServer
+{
+    public class Server
+    {
+        private static readonly string[] TableNames = { "User", "Config", "Project", "Bank", "Employee", "Company", "Off", "Payable", "PayableDetail", "PayableDetailRelation", "PayableInvoice", "PayableInvoiceRelation", "Receivable", "ReceivableDetail", "ReceivableDetailRelation", "ReceivableInvoice", "ReceivableInvoiceRelation" };
+
+        /// <summary>
+        /// Dates in the arguments stay strings until they are read into their typed property.
+        /// </summary>
+        private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
+
+        private readonly string dataFile;
+
+        private readonly Dictionary<Connection, string> signKeys = new Dictionary<Connection, string>();
+
+        private Dictionary<string, IList> tables;
+
+        private Server(string dataFile)
+        {
+            this.dataFile = dataFile;
+            if (File.Exists(dataFile))
+            {
+                this.Load(File.ReadAllText(dataFile));
+            }
+            else
+            {
+                this.Load(new JObject(TableNames.Select(table => new JProperty(table, new JArray()))).ToString());
+                this.ConfigSet("DbVersion", "1");
+                this.Save();
+            }
+        }
+
+        public static void Main(string[] args)
+        {
+            Console.WriteLine("DataServer listening on " + Start(args[0], int.Parse(args[1]), args[2]) + ", data file " + args[2]);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Loads or creates the data file, registers a handler for every packet type and listens on
+        /// ip:port (port 0: any free port); returns the end point it listens on.
+        /// </summary>
+        public static IPEndPoint Start(string ip, int port, string dataFile)
+        {
+            Server server = new Server(dataFile);
+            IEnumerable<string> packetTypes = TableNames.SelectMany(table => new[] { "GetList", "Insert", "Update", "Delete" }.Select(operation => table + operation))
+                .Concat(typeof(Server).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                    .SelectMany(method => new[] { "Payable", "Receivable" }.SelectMany(side => new[] { "Detail", "Invoice" }.Select(part => method.Name.Replace("Side", side).Replace("Part", part)))))
+                .Append("ClientConnect");
+            foreach (string packetType in packetTypes.Distinct())
+            {
+                NetworkComms.AppendGlobalIncomingPacketHandler<MyClientRequest>(packetType, server.Handle);
+            }
+            return TCPConnection.StartListening(new IPEndPoint(IPAddress.Parse(ip), port));
+        }
+
+        private void Handle(PacketHeader header, Connection connection, MyClientRequest request)
+        {
+            MyServerResponse response;
+            lock (this)
+            {
+                response = this.Answer(header.PacketType, connection, request);
+            }
+            if (response != null)
+            {
+                connection.SendObject(header.PacketType + "Result", response);
+            }
+        }
+
+        /// <summary>
+        /// A packet type such as PayableDetailInsert is answered by SidePartInsert, with side
+        /// "Payable", part "Detail" and billId the argument payableId; a type with no such method
+        /// by the Table operation that ends it. A void method sends no answer.
+        /// </summary>
+        private MyServerResponse Answer(string packetType, Connection connection, MyClientRequest request)
+        {
+            string key;
+            if (packetType == "ClientConnect")
+            {
+                this.signKeys[connection] = key = Guid.NewGuid().ToString("N");
+                return MyServerResponse.Get(true, null, key);
+            }
+            if (!this.signKeys.TryGetValue(connection, out key) || request.Sign != Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(request.Arguments + key))).ToLower())
+            {
+                return MyServerResponse.Get(false, "The sign of the request does not match.");
+            }
+            try
+            {
+                JObject arguments = JsonConvert.DeserializeObject<JObject>(request.Arguments, Settings);
+                Match side = Regex.Match(packetType, "^(.*?)(Payable|Receivable)(Detail|Invoice)?(.*)$");
+                Match table = Regex.Match(packetType, "^(.+)(GetList|Insert|Update|Delete)$");
+                MethodInfo method = typeof(Server).GetMethod(side.Success ? side.Groups[1].Value + "Side" + (side.Groups[3].Success ? "Part" : "") + side.Groups[4].Value : packetType)
+                    ?? typeof(Server).GetMethod("Table" + table.Groups[2].Value);
+                object[] values = method.GetParameters().Select(parameter => parameter.Name switch
+                {
+                    "table" => table.Groups[1].Value,
+                    "side" => side.Groups[2].Value,
+                    "part" => side.Groups[3].Value,
+                    "billId" => (string)arguments[side.Groups[2].Value.ToLower() + "Id"],
+                    _ => arguments[parameter.Name]?.ToObject(parameter.ParameterType),
+                }).ToArray();
+                object result = method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, values, null);
+                if (!Regex.IsMatch(packetType, "Get|Chart|Test"))
+                {
+                    this.Save();
+                }
+                return method.ReturnType == typeof(void) ? null : MyServerResponse.Get(true, null, result);
+            }
+            catch (Exception e)
+            {
+                return MyServerResponse.Get(false, packetType + ": " + e.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads the tables from the JSON of a data file; throws when a table is missing.
+        /// </summary>
+        private void Load(string json)
+        {
+            JObject data = JsonConvert.DeserializeObject<JObject>(json, Settings);
+            this.tables = TableNames.ToDictionary(table => table, table => (IList)(data[table] ?? throw new InvalidDataException("No data file: " + table + " is missing."))
+                .ToObject(typeof(List<>).MakeGenericType(RowType(table))));
+        }
+
+        private void Save()
+        {
+            File.WriteAllText(this.dataFile, JsonConvert.SerializeObject(this.tables));
+        }
+
+        private static Type RowType(string table)
+        {
+            return Type.GetType("Entity.My" + table + ", Entity");
+        }
+
+        private static object Get(object row, string property)
+        {
+            return row?.GetType().GetProperty(property)?.GetValue(row);
+        }
+
+        private IEnumerable<T> Rows<T>(string table)
+        {
+            return this.tables[table].Cast<T>();
+        }
+
+        /// <summary>
+        /// The rows of relationTable whose link, a bill id or a Detail or Invoice record, is id.
+        /// </summary>
+        private IEnumerable<object> RelationsOf(string relationTable, string link, string id)
+        {
+            return this.Rows<object>(relationTable).Where(relation => (Get(relation, link) as string ?? (string)Get(Get(relation, link), "Id")) == id);
+        }
+
+        #region Generic table operations
+        /// <summary>
+        /// The rows that match the filter, read as the table's filter class.
+        /// </summary>
+        public List<object> TableGetList(string table, JToken filter, int count)
+        {
+            object read = filter?.ToObject(Type.GetType("Entity.My" + table + "Filter, Entity") ?? RowType(table));
+            IEnumerable<object> rows = this.Rows<object>(table).Where(row => read == null || this.Matches(table, row, read));
+            int limit = (Get(read, "Limit") as int?) ?? 0;
+            return rows.Take(limit > 0 ? limit : int.MaxValue).Take(count > 0 ? count : int.MaxValue).ToList();
+        }
+
+        public bool TableInsert(string table, JToken entry)
+        {
+            this.InsertRow(table, entry);
+            return true;
+        }
+
+        public bool TableUpdate(string table, JToken entry)
+        {
+            object row = entry.ToObject(RowType(table));
+            int index = this.IndexOf(table, (string)Get(row, "Id"));
+            if (index >= 0)
+            {
+                this.tables[table][index] = row;
+            }
+            return index >= 0;
+        }
+
+        public bool TableDelete(string table, string id)
+        {
+            int index = this.IndexOf(table, id);
+            if (index >= 0)
+            {
+                this.tables[table].RemoveAt(index);
+            }
+            return index >= 0;
+        }
+
+        private dynamic InsertRow(string table, JToken entry)
+        {
+            dynamic row = entry.ToObject(RowType(table));
+            row.Id = row.Id ?? Guid.NewGuid().ToString();
+            if (row.CreateTime == default(DateTime))
+            {
+                row.CreateTime = DateTime.Now;
+            }
+            this.tables[table].Add(row);
+            return row;
+        }
+
+        private int IndexOf(string table, string id)
+        {
+            return this.Rows<object>(table).ToList().FindIndex(row => (string)Get(row, "Id") == id);
+        }
+
+        /// <summary>
+        /// Each writable filter property that is not null and not a value type's default counts.
+        /// </summary>
+        private bool Matches(string table, object row, object filter)
+        {
+            foreach (PropertyInfo property in filter.GetType().GetProperties().Where(property => property.CanWrite))
+            {
+                object value = property.GetValue(filter);
+                Type type = property.PropertyType;
+                if (value == null || (type.IsValueType && Nullable.GetUnderlyingType(type) == null && value.Equals(Activator.CreateInstance(type))))
+                {
+                    continue;
+                }
+                dynamic own = row;
+                object field = Get(row, Regex.Replace(property.Name, "(Min|Max)$", ""));
+                bool match = property.Name switch
+                {
+                    "Keyword" => row.GetType().GetProperties().Any(other => (other.GetValue(row) as string)?.Contains((string)value) == true),
+                    "IsFinishedAmount" => (bool)(own.Settled >= own.Amount) == (bool)value,
+                    "IsFinishedInvoice" => (bool)(own.Invoice >= own.Amount) == (bool)value,
+                    "IsFinished" => (this.RelationsOf(table + "Relation", "Invoice", (string)own.Id).Sum(relation => (decimal)Get(relation, "Amount")) == own.Amount) == (bool)value,
+                    "Limit" => true,
+                    _ when property.Name.EndsWith("Min") => Comparer.Default.Compare(field, value) >= 0,
+                    _ when property.Name.EndsWith("Max") => Comparer.Default.Compare(field, value) < 0,
+                    _ when type.Namespace == "Entity" => (string)Get(field, "Id") == (string)Get(value, "Id"),
+                    _ => Equals(field, value),
+                };
+                if (!match)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+        #endregion
+
+        #region Users and settings
+        public MyUser UserLogin(string user, string password)
+        {
+            MyUser found = this.Rows<MyUser>("User").FirstOrDefault(row => row.Name == user && row.Password == password)
+                ?? throw new InvalidOperationException("The user name or the password is wrong.");
+            found.LastLoginTime = DateTime.Now;
+            return found;
+        }
+
+        public void ChangeUserPassword(string user, string password)
+        {
+            foreach (MyUser found in this.Rows<MyUser>("User").Where(row => row.Name == user))
+            {
+                found.Password = password;
+            }
+        }
+
+        public List<MyUser> Test()
+        {
+            return this.Rows<MyUser>("User").ToList();
+        }
+
+        public string ConfigGet(string key, string defaultValue)
+        {
+            return this.Rows<MyConfig>("Config").FirstOrDefault(row => row.Key == key)?.Value ?? defaultValue;
+        }
+
+        public bool ConfigSet(string key, string value)
+        {
+            MyConfig config = this.Rows<MyConfig>("Config").FirstOrDefault(row => row.Key == key);
+            if (config == null)
+            {
+                this.tables["Config"].Add(config = new MyConfig { Key = key });
+            }
+            config.Value = value;
+            return true;
+        }
+        #endregion
+    }
+}
