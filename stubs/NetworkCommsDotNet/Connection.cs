@@ -26,7 +26,7 @@ namespace NetworkCommsDotNet.Connections
         internal Connection(TcpClient client, ConnectionInfo connectionInfo)
         {
             this.client = client;
-            this.writer = new BinaryWriter(client.GetStream());
+            this.writer = new BinaryWriter(new BufferedStream(client.GetStream()));
             this.ConnectionInfo = connectionInfo;
             connectionInfo.ConnectionState = ConnectionState.Established;
             NetworkComms.OpenItems[this] = this;
