@@ -11,7 +11,7 @@ namespace Entity
         {
             get
             {
-                return null;
+                return "MyE.SYS";
             }
         }
 
@@ -19,7 +19,7 @@ namespace Entity
         {
             get
             {
-                return true;
+                return this.Id == SYS_ID;
             }
         }
 

@@ -301,5 +301,33 @@ namespace DataServer
             return true;
         }
         #endregion
+
+        #region Companies and offs
+        public List<string> CompanyGetCategorys1(bool? isPayable, bool? isReceivable)
+        {
+            return this.Categorys(isPayable, isReceivable, null, company => company.Category1);
+        }
+
+        public List<string> CompanyGetCategorys2(bool? isPayable, bool? isReceivable, string category1)
+        {
+            return this.Categorys(isPayable, isReceivable, category1, company => company.Category2);
+        }
+
+        /// <summary>
+        /// The distinct non-empty categories of the companies whose flags equal the given ones (null:
+        /// any), and whose Category1 is category1 where that is given, sorted.
+        /// </summary>
+        private List<string> Categorys(bool? isPayable, bool? isReceivable, string category1, Func<MyCompany, string> category)
+        {
+            return this.Rows<MyCompany>("Company")
+                .Where(company => (isPayable == null || company.IsPayable == isPayable) && (isReceivable == null || company.IsReceivable == isReceivable) && (category1 == null || company.Category1 == category1))
+                .Select(category).Where(value => !string.IsNullOrEmpty(value)).Distinct().OrderBy(value => value, StringComparer.Ordinal).ToList();
+        }
+
+        public decimal OffGetSumAmount(string companyId)
+        {
+            return this.Rows<MyOff>("Off").Where(off => off.Company?.Id == companyId).Sum(off => off.Amount);
+        }
+        #endregion
     }
 }
