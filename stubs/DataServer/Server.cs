@@ -28,6 +28,11 @@ namespace DataServer
         /// <summary>
         /// Dates in the arguments stay strings until they are read into their typed property.
         /// </summary>
+        /// <summary>
+        /// The counters that give a bill or a payment without a No its number.
+        /// </summary>
+        private static readonly Dictionary<string, string> Counters = new Dictionary<string, string> { { "Payable", "NextNo_YF" }, { "PayableDetail", "NextNo_FK" }, { "Receivable", "NextNo_YS" }, { "ReceivableDetail", "NextNo_SK" } };
+
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
 
         private readonly string dataFile;
@@ -156,6 +161,11 @@ namespace DataServer
         private static object Get(object row, string property)
         {
             return row?.GetType().GetProperty(property)?.GetValue(row);
+        }
+
+        private static void Set(object row, string property, object value)
+        {
+            row.GetType().GetProperty(property).SetValue(row, value);
         }
 
         private IEnumerable<T> Rows<T>(string table)
@@ -327,6 +337,122 @@ namespace DataServer
         public decimal OffGetSumAmount(string companyId)
         {
             return this.Rows<MyOff>("Off").Where(off => off.Company?.Id == companyId).Sum(off => off.Amount);
+        }
+        #endregion
+
+        #region Bills, payments and invoices
+        /// <summary>
+        /// The bills of the company, every bill when companyId is null or empty.
+        /// </summary>
+        private IEnumerable<dynamic> Bills(string side, string companyId)
+        {
+            return this.Rows<dynamic>(side).Where(bill => string.IsNullOrEmpty(companyId) || bill.Company?.Id == companyId);
+        }
+
+        public decimal SideGetSumUnSettled(string side, string companyId)
+        {
+            return this.Bills(side, companyId).Sum(bill => (decimal)(bill.Amount - bill.Settled));
+        }
+
+        public decimal SideGetSumUnInvoice(string side, string companyId)
+        {
+            return this.Bills(side, companyId).Sum(bill => (decimal)(bill.Amount - bill.Invoice));
+        }
+
+        public DateTime SideGetMinStartDateUnSettled(string side, string companyId)
+        {
+            return this.Bills(side, companyId).Where(bill => bill.Settled < bill.Amount).Select(bill => (DateTime)bill.StartTime).DefaultIfEmpty(DateTime.MinValue).Min();
+        }
+
+        public List<object> SideGetListByReminding(string side, DateTime date, int count)
+        {
+            return this.Bills(side, null).Where(bill => bill.Settled < bill.Amount && bill.TargetTime < date).OrderBy(bill => (DateTime)bill.TargetTime)
+                .Take(count > 0 ? count : int.MaxValue).ToList();
+        }
+
+        public string SideInsert(string side, JToken entry)
+        {
+            return this.InsertRow(side, this.Numbered(side, entry)).Id;
+        }
+
+        public bool SideDelete(string side, string id)
+        {
+            this.RemoveRelations(side + "DetailRelation", side, id);
+            this.RemoveRelations(side + "InvoiceRelation", side, id);
+            return this.TableDelete(side, id);
+        }
+
+        /// <summary>
+        /// Stores the payment or invoice, then its relations, each linked to it and to billId where
+        /// it names no bill; the touched bills' Settled or Invoice follow.
+        /// </summary>
+        public string SidePartInsert(string side, string part, JToken entry, JToken relations, string billId)
+        {
+            dynamic row = this.InsertRow(side + part, this.Numbered(side + part, entry));
+            List<object> added = new List<object>();
+            foreach (JToken each in relations)
+            {
+                dynamic relation = each.ToObject(RowType(side + part + "Relation"));
+                Set(relation, part, row);
+                Set(relation, side, Get(relation, side) ?? billId);
+                relation.CreateTime = DateTime.Now;
+                this.tables[side + part + "Relation"].Add(relation);
+                added.Add(relation);
+            }
+            this.Recompute(side, part, added);
+            return row.Id;
+        }
+
+        public bool SidePartDelete(string side, string part, string id)
+        {
+            this.Recompute(side, part, this.RemoveRelations(side + part + "Relation", part, id));
+            return this.TableDelete(side + part, id);
+        }
+
+        public decimal SidePartRelationGetSumAmount(string side, string part, string billId)
+        {
+            return this.RelationsOf(side + part + "Relation", side, billId).Sum(relation => (decimal)Get(relation, "Amount"));
+        }
+
+        public DateTime SidePartRelationGetMinStartTime(string side, string part, string billId)
+        {
+            return this.RelationsOf(side + part + "Relation", side, billId).Select(relation => (DateTime)Get(relation, "StartTime")).DefaultIfEmpty(DateTime.MinValue).Min();
+        }
+
+        /// <summary>
+        /// Gives an entry without a No the next number of its table's counter, if it has one.
+        /// </summary>
+        private JToken Numbered(string table, JToken entry)
+        {
+            string counter;
+            if (Counters.TryGetValue(table, out counter) && string.IsNullOrEmpty((string)entry["No"]))
+            {
+                entry["No"] = this.ConfigGet(counter, "1");
+                this.ConfigSet(counter, (int.Parse((string)entry["No"]) + 1).ToString());
+            }
+            return entry;
+        }
+
+        private List<object> RemoveRelations(string relationTable, string link, string id)
+        {
+            List<object> removed = this.RelationsOf(relationTable, link, id).ToList();
+            foreach (object relation in removed)
+            {
+                this.tables[relationTable].Remove(relation);
+            }
+            return removed;
+        }
+
+        /// <summary>
+        /// Sets Settled (payments) or Invoice (invoices) of the bills that the relations name to the
+        /// sum of their relation amounts.
+        /// </summary>
+        private void Recompute(string side, string part, List<object> relations)
+        {
+            foreach (object bill in this.Rows<object>(side).Where(bill => relations.Any(relation => Equals(Get(relation, side), Get(bill, "Id")))))
+            {
+                Set(bill, part == "Detail" ? "Settled" : "Invoice", this.SidePartRelationGetSumAmount(side, part, (string)Get(bill, "Id")));
+            }
         }
         #endregion
     }
