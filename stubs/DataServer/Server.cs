@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -123,7 +124,7 @@ namespace DataServer
                     "side" => side.Groups[2].Value,
                     "part" => side.Groups[3].Value,
                     "billId" => (string)arguments[side.Groups[2].Value.ToLower() + "Id"],
-                    _ => arguments[parameter.Name]?.ToObject(parameter.ParameterType),
+                    _ => arguments.GetValue(parameter.Name, StringComparison.OrdinalIgnoreCase)?.ToObject(parameter.ParameterType),
                 }).ToArray();
                 object result = method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, values, null);
                 if (!Regex.IsMatch(packetType, "Get|Chart|Test"))
@@ -453,6 +454,119 @@ namespace DataServer
             {
                 Set(bill, part == "Detail" ? "Settled" : "Invoice", this.SidePartRelationGetSumAmount(side, part, (string)Get(bill, "Id")));
             }
+        }
+        #endregion
+
+        #region Charts and the account
+        /// <summary>
+        /// One row per year, month or day of the bills that start in [timeStart, timeEnd).
+        /// </summary>
+        public DataTable ChartSideAmount(string side, string timeType, DateTime timeStart, DateTime timeEnd)
+        {
+            string format = timeType switch
+            {
+                "Year" => "yyyy",
+                "Month" => "yyyy-MM",
+                "Day" => "yyyy-MM-dd",
+                _ => throw new ArgumentException("Unknown timeType " + timeType),
+            };
+            DataTable chart = new DataTable();
+            chart.Columns.Add("Time", typeof(string));
+            foreach (string column in new[] { "Amount", "Settled", "Invoice" })
+            {
+                chart.Columns.Add(column, typeof(decimal));
+            }
+            foreach (IGrouping<string, dynamic> period in this.Bills(side, null).Where(bill => bill.StartTime >= timeStart && bill.StartTime < timeEnd)
+                .GroupBy(bill => ((DateTime)bill.StartTime).ToString(format)).OrderBy(period => period.Key, StringComparer.Ordinal))
+            {
+                chart.Rows.Add(period.Key, period.Sum(bill => (decimal)bill.Amount), period.Sum(bill => (decimal)bill.Settled), period.Sum(bill => (decimal)bill.Invoice));
+            }
+            return chart;
+        }
+
+        public List<MySumItem> ChartCompany(DateTime timeStart, DateTime timeEnd)
+        {
+            return this.Chart<MySumItem>("Company", timeStart, timeEnd);
+        }
+
+        public List<MySumItem> ChartProject(DateTime timeStart, DateTime timeEnd)
+        {
+            return this.Chart<MySumItem>("Project", timeStart, timeEnd);
+        }
+
+        public List<MySumItem> ChartBank(DateTime timeStart, DateTime timeEnd)
+        {
+            return this.Chart<MySumItem>("Bank", timeStart, timeEnd);
+        }
+
+        public List<MyAgentSum> ChartAgent(DateTime timeStart, DateTime timeEnd)
+        {
+            return this.Chart<MyAgentSum>("Employee", timeStart, timeEnd);
+        }
+
+        /// <summary>
+        /// One item per record of the kind, summing on each side the bills, payments and invoices
+        /// that start in [timeStart, timeEnd) and the offs created then, that refer to the record.
+        /// An amount the item has no property for is left out.
+        /// </summary>
+        private List<T> Chart<T>(string kind, DateTime timeStart, DateTime timeEnd) where T : new()
+        {
+            List<T> items = new List<T>();
+            foreach (object record in this.Rows<object>(kind))
+            {
+                T item = new T();
+                Set(item, "Name", Get(record, "Name"));
+                Set(item, "Tag", Get(record, "Id"));
+                Func<string, string, IEnumerable<dynamic>> referring = (table, time) => this.Rows<dynamic>(table)
+                    .Where(row => Equals(Get(Get(row, kind), "Id"), Get(record, "Id")) && (DateTime)Get(row, time) >= timeStart && (DateTime)Get(row, time) < timeEnd);
+                foreach (string side in new[] { "Receivable", "Payable" })
+                {
+                    foreach (dynamic bill in referring(side, "StartTime"))
+                    {
+                        Add(item, side + "Amount", bill.Amount);
+                        Add(item, side + "AmountSettled", bill.Settled);
+                        Add(item, side + "AmountUnSettled", bill.Amount - bill.Settled);
+                    }
+                    foreach (string part in new[] { "Detail", "Invoice" })
+                    {
+                        Add(item, side + part + "Amount", referring(side + part, "StartTime").Sum(row => (decimal)row.Amount));
+                    }
+                    Add(item, side + "OffAmount", referring("Off", "CreateTime").Where(off => off.Type?.ToString() == side).Sum(off => (decimal)off.Amount));
+                }
+                items.Add(item);
+            }
+            return items;
+        }
+
+        private static void Add(object item, string property, decimal amount)
+        {
+            PropertyInfo info = item.GetType().GetProperty(property);
+            info?.SetValue(item, (decimal)info.GetValue(item) + amount);
+        }
+
+        public MyDataStatus DataStatusGet()
+        {
+            return new MyDataStatus
+            {
+                ReceivableSumUnSettled = this.SideGetSumUnSettled("Receivable", null),
+                ReceivableSumUnInvoice = this.SideGetSumUnInvoice("Receivable", null),
+                PayableSumUnSettled = this.SideGetSumUnSettled("Payable", null),
+                PayableSumUnInvoice = this.SideGetSumUnInvoice("Payable", null),
+            };
+        }
+
+        public Dictionary<string, object> AccountInfoGet(string account)
+        {
+            return new Dictionary<string, object> { { "Account", account }, { "CompanyName", this.ConfigGet("CompanyName", "") }, { "DbVersion", this.ConfigGet("DbVersion", "") } };
+        }
+
+        /// <summary>
+        /// The base64 bytes of a data file become the tables; other content is refused.
+        /// </summary>
+        public bool DataBaseRestore(string data)
+        {
+            this.Load(Encoding.UTF8.GetString(Convert.FromBase64String(data)));
+            return true;
         }
         #endregion
     }
