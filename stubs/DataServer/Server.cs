@@ -117,7 +117,7 @@ namespace DataServer
                 Match side = Regex.Match(packetType, "^(.*?)(Payable|Receivable)(Detail|Invoice)?(.*)$");
                 Match table = Regex.Match(packetType, "^(.+)(GetList|Insert|Update|Delete)$");
                 MethodInfo method = typeof(Server).GetMethod(side.Success ? side.Groups[1].Value + "Side" + (side.Groups[3].Success ? "Part" : "") + side.Groups[4].Value : packetType)
-                    ?? typeof(Server).GetMethod("Table" + table.Groups[2].Value);
+                    ?? typeof(Server).GetMethod("Table" + table.Groups[2].Value, BindingFlags.NonPublic | BindingFlags.Instance);
                 object[] values = method.GetParameters().Select(parameter => parameter.Name switch
                 {
                     "table" => table.Groups[1].Value,
@@ -186,7 +186,7 @@ namespace DataServer
         /// <summary>
         /// The rows that match the filter, read as the table's filter class.
         /// </summary>
-        public List<object> TableGetList(string table, JToken filter, int count)
+        private List<object> TableGetList(string table, JToken filter, int count)
         {
             object read = filter?.ToObject(Type.GetType("Entity.My" + table + "Filter, Entity") ?? RowType(table));
             IEnumerable<object> rows = this.Rows<object>(table).Where(row => read == null || this.Matches(table, row, read));
@@ -194,13 +194,13 @@ namespace DataServer
             return rows.Take(limit > 0 ? limit : int.MaxValue).Take(count > 0 ? count : int.MaxValue).ToList();
         }
 
-        public bool TableInsert(string table, JToken entry)
+        private bool TableInsert(string table, JToken entry)
         {
             this.InsertRow(table, entry);
             return true;
         }
 
-        public bool TableUpdate(string table, JToken entry)
+        private bool TableUpdate(string table, JToken entry)
         {
             object row = entry.ToObject(RowType(table));
             int index = this.IndexOf(table, (string)Get(row, "Id"));
@@ -211,7 +211,7 @@ namespace DataServer
             return index >= 0;
         }
 
-        public bool TableDelete(string table, string id)
+        private bool TableDelete(string table, string id)
         {
             int index = this.IndexOf(table, id);
             if (index >= 0)
