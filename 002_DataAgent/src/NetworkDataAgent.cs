@@ -199,8 +199,7 @@ namespace DataAgent
         public void ChangeConnection(Connection connection)
         {
             Connection = connection;
-            MyServerResponse response = this.SendReceiveObject("ClientConnect", "ClientConnectResult", new Dictionary<string, object>());
-            this.ClientRequestSignKey = response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            this.ClientRequestSignKey = this.GetResult<string>("ClientConnect", "ClientConnectResult", new Dictionary<string, object>());
         }
         #endregion
 
@@ -228,8 +227,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool DataBaseRestore(string dbPath)
         {
-            MyServerResponse response = this.SendReceiveObject("DataBaseRestore", "DataBaseRestoreResult", new Dictionary<string, object>() { { "data", Convert.ToBase64String(File.ReadAllBytes(dbPath)) } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("DataBaseRestore", "DataBaseRestoreResult", new Dictionary<string, object>() { { "data", Convert.ToBase64String(File.ReadAllBytes(dbPath)) } });
         }
 
         /// <summary>
@@ -238,8 +236,7 @@ namespace DataAgent
         /// <returns>账户信息字典</returns>
         public Dictionary<string, object> AccountInfoGet()
         {
-            MyServerResponse response = this.SendReceiveObject("AccountInfoGet", "AccountInfoGetResult", new Dictionary<string, object>());
-            return response.Success ? JsonConvert.DeserializeObject<Dictionary<string, object>>(response.Data) : null;
+            return this.GetResult<Dictionary<string, object>>("AccountInfoGet", "AccountInfoGetResult", new Dictionary<string, object>());
         }
         #endregion
 
@@ -361,8 +358,21 @@ namespace DataAgent
         /// <returns>列表</returns>
         private List<T> GetList<T>(string sendType, string returnType, object filter, int count)
         {
-            MyServerResponse response = this.SendReceiveObject(sendType, returnType, new Dictionary<string, object>() { { "filter", filter }, { "count", count } });
-            return response.Success ? JsonConvert.DeserializeObject<List<T>>(response.Data) : null;
+            return this.GetResult<List<T>>(sendType, returnType, new Dictionary<string, object>() { { "filter", filter }, { "count", count } });
+        }
+
+        /// <summary>
+        /// 发送请求并读取结果，失败时为缺省值
+        /// </summary>
+        /// <typeparam name="T">结果类型</typeparam>
+        /// <param name="sendType">发送类型</param>
+        /// <param name="returnType">返回类型</param>
+        /// <param name="dic">发送参数字典</param>
+        /// <returns>结果或缺省值</returns>
+        private T GetResult<T>(string sendType, string returnType, Dictionary<string, object> dic)
+        {
+            MyServerResponse response = this.SendReceiveObject(sendType, returnType, dic);
+            return response.Success ? JsonConvert.DeserializeObject<T>(response.Data) : default(T);
         }
 
         /// <summary>
@@ -382,8 +392,7 @@ namespace DataAgent
         /// <returns>键值或缺省值</returns>
         public string ConfigGet(string key, string defaultValue = "")
         {
-            MyServerResponse response = this.SendReceiveObject("ConfigGet", "ConfigGetResult", new Dictionary<string, object>() { { "key", key }, { "defaultValue", defaultValue } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("ConfigGet", "ConfigGetResult", new Dictionary<string, object>() { { "key", key }, { "defaultValue", defaultValue } });
         }
 
         /// <summary>
@@ -394,8 +403,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ConfigSet(string key, string value)
         {
-            MyServerResponse response = this.SendReceiveObject("ConfigSet", "ConfigSetResult", new Dictionary<string, object>() { { "key", key }, { "value", value } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ConfigSet", "ConfigSetResult", new Dictionary<string, object>() { { "key", key }, { "value", value } });
         }
         #endregion
 
@@ -452,8 +460,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool UserInsert(MyUser entry)
         {
-            MyServerResponse response = this.SendReceiveObject("UserInsert", "UserInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("UserInsert", "UserInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -463,8 +470,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool UserUpdate(MyUser entry)
         {
-            MyServerResponse response = this.SendReceiveObject("UserUpdate", "UserUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("UserUpdate", "UserUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -474,8 +480,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool UserDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("UserDelete", "UserDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("UserDelete", "UserDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -509,8 +514,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ProjectInsert(MyProject entry)
         {
-            MyServerResponse response = this.SendReceiveObject("ProjectInsert", "ProjectInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ProjectInsert", "ProjectInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -520,8 +524,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ProjectUpdate(MyProject entry)
         {
-            MyServerResponse response = this.SendReceiveObject("ProjectUpdate", "ProjectUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ProjectUpdate", "ProjectUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -531,8 +534,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ProjectDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("ProjectDelete", "ProjectDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ProjectDelete", "ProjectDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -566,8 +568,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool BankInsert(MyBank entry)
         {
-            MyServerResponse response = this.SendReceiveObject("BankInsert", "BankInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("BankInsert", "BankInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -577,8 +578,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool BankUpdate(MyBank entry)
         {
-            MyServerResponse response = this.SendReceiveObject("BankUpdate", "BankUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("BankUpdate", "BankUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -588,8 +588,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool BankDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("BankDelete", "BankDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("BankDelete", "BankDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -602,8 +601,7 @@ namespace DataAgent
         /// <returns>获取总提成</returns>
         public decimal OffGetSumAmount(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("OffGetSumAmount", "OffGetSumAmountResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("OffGetSumAmount", "OffGetSumAmountResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -634,8 +632,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool OffInsert(MyOff entry)
         {
-            MyServerResponse response = this.SendReceiveObject("OffInsert", "OffInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("OffInsert", "OffInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -645,8 +642,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool OffUpdate(MyOff entry)
         {
-            MyServerResponse response = this.SendReceiveObject("OffUpdate", "OffUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("OffUpdate", "OffUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -656,8 +652,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool OffDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("OffDelete", "OffDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("OffDelete", "OffDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -691,8 +686,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool EmployeeInsert(MyEmployee entry)
         {
-            MyServerResponse response = this.SendReceiveObject("EmployeeInsert", "EmployeeInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("EmployeeInsert", "EmployeeInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -702,8 +696,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool EmployeeUpdate(MyEmployee entry)
         {
-            MyServerResponse response = this.SendReceiveObject("EmployeeUpdate", "EmployeeUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("EmployeeUpdate", "EmployeeUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -713,8 +706,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool EmployeeDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("EmployeeDelete", "EmployeeDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("EmployeeDelete", "EmployeeDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -728,8 +720,7 @@ namespace DataAgent
         /// <returns>公司1的类别</returns>
         public List<string> CompanyGetCategorys1(bool? isPayable, bool? isReceivable)
         {
-            MyServerResponse response = this.SendReceiveObject("CompanyGetCategorys1", "CompanyGetCategorys1Result", new Dictionary<string, object>() { { "isPayable", isPayable }, { "isReceivable", isReceivable } });
-            return response.Success ? JsonConvert.DeserializeObject<List<string>>(response.Data) : null;
+            return this.GetResult<List<string>>("CompanyGetCategorys1", "CompanyGetCategorys1Result", new Dictionary<string, object>() { { "isPayable", isPayable }, { "isReceivable", isReceivable } });
         }
 
         /// <summary>
@@ -741,8 +732,7 @@ namespace DataAgent
         /// <returns>公司2的类别</returns>
         public List<string> CompanyGetCategorys2(bool? isPayable, bool? isReceivable, string category1)
         {
-            MyServerResponse response = this.SendReceiveObject("CompanyGetCategorys2", "CompanyGetCategorys2Result", new Dictionary<string, object>() { { "isPayable", isPayable }, { "isReceivable", isReceivable }, { "category1", category1 } });
-            return response.Success ? JsonConvert.DeserializeObject<List<string>>(response.Data) : null;
+            return this.GetResult<List<string>>("CompanyGetCategorys2", "CompanyGetCategorys2Result", new Dictionary<string, object>() { { "isPayable", isPayable }, { "isReceivable", isReceivable }, { "category1", category1 } });
         }
 
         /// <summary>
@@ -773,8 +763,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool CompanyInsert(MyCompany entry)
         {
-            MyServerResponse response = this.SendReceiveObject("CompanyInsert", "CompanyInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("CompanyInsert", "CompanyInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -784,8 +773,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool CompanyUpdate(MyCompany entry)
         {
-            MyServerResponse response = this.SendReceiveObject("CompanyUpdate", "CompanyUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("CompanyUpdate", "CompanyUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -795,8 +783,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool CompanyDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("CompanyDelete", "CompanyDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("CompanyDelete", "CompanyDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -809,8 +796,7 @@ namespace DataAgent
         /// <returns>未结算总额</returns>
         public decimal PayableGetSumUnSettled(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableGetSumUnSettled", "PayableGetSumUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("PayableGetSumUnSettled", "PayableGetSumUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -820,8 +806,7 @@ namespace DataAgent
         /// <returns>未开票总额</returns>
         public decimal PayableGetSumUnInvoice(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableGetSumUnInvoice", "PayableGetSumUnInvoiceResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("PayableGetSumUnInvoice", "PayableGetSumUnInvoiceResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -831,8 +816,7 @@ namespace DataAgent
         /// <returns>最小发生日期</returns>
         public DateTime PayableGetMinStartDateUnSettled(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableGetMinStartDateUnSettled", "PayableGetMinStartDateUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
+            return this.GetResult<DateTime>("PayableGetMinStartDateUnSettled", "PayableGetMinStartDateUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -864,8 +848,7 @@ namespace DataAgent
         /// <returns>需要关注的应付款列表</returns>
         public List<MyPayable> PayableGetListByReminding(DateTime date, int count = 0)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableGetListByReminding", "PayableGetListByRemindingResult", new Dictionary<string, object>() { { "date", date }, { "count", count } });
-            return response.Success ? JsonConvert.DeserializeObject<List<MyPayable>>(response.Data) : null;
+            return this.GetResult<List<MyPayable>>("PayableGetListByReminding", "PayableGetListByRemindingResult", new Dictionary<string, object>() { { "date", date }, { "count", count } });
         }
 
         /// <summary>
@@ -875,8 +858,7 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string PayableInsert(MyPayable entry)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableInsert", "PayableInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("PayableInsert", "PayableInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -886,8 +868,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableUpdate(MyPayable entry)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableUpdate", "PayableUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("PayableUpdate", "PayableUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -897,8 +878,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableDelete", "PayableDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("PayableDelete", "PayableDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -934,8 +914,7 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string PayableDetailInsert(MyPayableDetail entry, List<MyPayableDetailRelation> relations, string payableId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableDetailInsert", "PayableDetailInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "payableId", payableId } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("PayableDetailInsert", "PayableDetailInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "payableId", payableId } });
         }
 
         /// <summary>
@@ -945,8 +924,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableDetailDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableDetailDelete", "PayableDetailDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("PayableDetailDelete", "PayableDetailDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -959,8 +937,7 @@ namespace DataAgent
         /// <returns>应付明细拆分发生金额总和</returns>
         public decimal PayableDetailRelationGetSumAmount(string payableId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableDetailRelationGetSumAmount", "PayableDetailRelationGetSumAmountResult", new Dictionary<string, object>() { { "payableId", payableId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("PayableDetailRelationGetSumAmount", "PayableDetailRelationGetSumAmountResult", new Dictionary<string, object>() { { "payableId", payableId } });
         }
 
         /// <summary>
@@ -970,8 +947,7 @@ namespace DataAgent
         /// <returns>应付明细拆分发生日期的最小值</returns>
         public DateTime PayableDetailRelationGetMinStartTime(string payableId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableDetailRelationGetMinStartTime", "PayableDetailRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "payableId", payableId } });
-            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
+            return this.GetResult<DateTime>("PayableDetailRelationGetMinStartTime", "PayableDetailRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "payableId", payableId } });
         }
 
         /// <summary>
@@ -1030,8 +1006,7 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string PayableInvoiceInsert(MyPayableInvoice entry, List<MyPayableInvoiceRelation> relations, string payableId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableInvoiceInsert", "PayableInvoiceInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "payableId", payableId } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("PayableInvoiceInsert", "PayableInvoiceInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "payableId", payableId } });
         }
 
         /// <summary>
@@ -1041,8 +1016,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool PayableInvoiceDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableInvoiceDelete", "PayableInvoiceDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("PayableInvoiceDelete", "PayableInvoiceDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -1055,8 +1029,7 @@ namespace DataAgent
         /// <returns>应付开票拆分发生金额总和</returns>
         public decimal PayableInvoiceRelationGetSumAmount(string payableId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableInvoiceRelationGetSumAmount", "PayableInvoiceRelationGetSumAmountResult", new Dictionary<string, object>() { { "payableId", payableId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("PayableInvoiceRelationGetSumAmount", "PayableInvoiceRelationGetSumAmountResult", new Dictionary<string, object>() { { "payableId", payableId } });
         }
 
         /// <summary>
@@ -1066,8 +1039,7 @@ namespace DataAgent
         /// <returns>应付开票拆分发生日期的最小值</returns>
         public DateTime PayableInvoiceRelationGetMinStartTime(string payableId)
         {
-            MyServerResponse response = this.SendReceiveObject("PayableInvoiceRelationGetMinStartTime", "PayableInvoiceRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "payableId", payableId } });
-            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
+            return this.GetResult<DateTime>("PayableInvoiceRelationGetMinStartTime", "PayableInvoiceRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "payableId", payableId } });
         }
 
         /// <summary>
@@ -1101,8 +1073,7 @@ namespace DataAgent
         /// <returns>未结算总额</returns>
         public decimal ReceivableGetSumUnSettled(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableGetSumUnSettled", "ReceivableGetSumUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("ReceivableGetSumUnSettled", "ReceivableGetSumUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -1112,8 +1083,7 @@ namespace DataAgent
         /// <returns>未开票总额</returns>
         public decimal ReceivableGetSumUnInvoice(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableGetSumUnInvoice", "ReceivableGetSumUnInvoiceResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("ReceivableGetSumUnInvoice", "ReceivableGetSumUnInvoiceResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -1123,8 +1093,7 @@ namespace DataAgent
         /// <returns>最小发生日期</returns>
         public DateTime ReceivableGetMinStartDateUnSettled(string companyId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableGetMinStartDateUnSettled", "ReceivableGetMinStartDateUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
-            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
+            return this.GetResult<DateTime>("ReceivableGetMinStartDateUnSettled", "ReceivableGetMinStartDateUnSettledResult", new Dictionary<string, object>() { { "companyId", companyId } });
         }
 
         /// <summary>
@@ -1156,8 +1125,7 @@ namespace DataAgent
         /// <returns>需要关注的应收款列表</returns>
         public List<MyReceivable> ReceivableGetListByReminding(DateTime date, int count = 0)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableGetListByReminding", "ReceivableGetListByRemindingResult", new Dictionary<string, object>() { { "date", date }, { "count", count } });
-            return response.Success ? JsonConvert.DeserializeObject<List<MyReceivable>>(response.Data) : null;
+            return this.GetResult<List<MyReceivable>>("ReceivableGetListByReminding", "ReceivableGetListByRemindingResult", new Dictionary<string, object>() { { "date", date }, { "count", count } });
         }
 
         /// <summary>
@@ -1167,8 +1135,7 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string ReceivableInsert(MyReceivable entry)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableInsert", "ReceivableInsertResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("ReceivableInsert", "ReceivableInsertResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -1178,8 +1145,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableUpdate(MyReceivable entry)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableUpdate", "ReceivableUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ReceivableUpdate", "ReceivableUpdateResult", new Dictionary<string, object>() { { "entry", entry } });
         }
 
         /// <summary>
@@ -1189,8 +1155,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableDelete", "ReceivableDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ReceivableDelete", "ReceivableDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -1225,8 +1190,7 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string ReceivableDetailInsert(MyReceivableDetail entry, List<MyReceivableDetailRelation> relations, string receivableId = null)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableDetailInsert", "ReceivableDetailInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "receivableId", receivableId } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("ReceivableDetailInsert", "ReceivableDetailInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "receivableId", receivableId } });
         }
 
         /// <summary>
@@ -1236,8 +1200,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableDetailDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableDetailDelete", "ReceivableDetailDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ReceivableDetailDelete", "ReceivableDetailDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -1250,8 +1213,7 @@ namespace DataAgent
         /// <returns>应收明细拆分发生金额总和</returns>
         public decimal ReceivableDetailRelationGetSumAmount(string receivableId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableDetailRelationGetSumAmount", "ReceivableDetailRelationGetSumAmountResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("ReceivableDetailRelationGetSumAmount", "ReceivableDetailRelationGetSumAmountResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
         }
 
         /// <summary>
@@ -1261,8 +1223,7 @@ namespace DataAgent
         /// <returns>应收明细拆分发生日期的最小值</returns>
         public DateTime ReceivableDetailRelationGetMinStartTime(string receivableId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableDetailRelationGetMinStartTime", "ReceivableDetailRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
-            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
+            return this.GetResult<DateTime>("ReceivableDetailRelationGetMinStartTime", "ReceivableDetailRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
         }
 
         /// <summary>
@@ -1321,8 +1282,7 @@ namespace DataAgent
         /// <returns>插入成功后的实体Id</returns>
         public string ReceivableInvoiceInsert(MyReceivableInvoice entry, List<MyReceivableInvoiceRelation> relations, string receivableId = null)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceInsert", "ReceivableInvoiceInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "receivableId", receivableId } });
-            return response.Success ? JsonConvert.DeserializeObject<string>(response.Data) : null;
+            return this.GetResult<string>("ReceivableInvoiceInsert", "ReceivableInvoiceInsertResult", new Dictionary<string, object>() { { "entry", entry }, { "relations", relations }, { "receivableId", receivableId } });
         }
 
         /// <summary>
@@ -1332,8 +1292,7 @@ namespace DataAgent
         /// <returns>是否成功</returns>
         public bool ReceivableInvoiceDelete(string id)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceDelete", "ReceivableInvoiceDeleteResult", new Dictionary<string, object>() { { "id", id } });
-            return response.Success && JsonConvert.DeserializeObject<bool>(response.Data);
+            return this.GetResult<bool>("ReceivableInvoiceDelete", "ReceivableInvoiceDeleteResult", new Dictionary<string, object>() { { "id", id } });
         }
         #endregion
 
@@ -1346,8 +1305,7 @@ namespace DataAgent
         /// <returns>应收开票拆分发生金额总和</returns>
         public decimal ReceivableInvoiceRelationGetSumAmount(string receivableId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceRelationGetSumAmount", "ReceivableInvoiceRelationGetSumAmountResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
-            return response.Success ? JsonConvert.DeserializeObject<decimal>(response.Data) : 0;
+            return this.GetResult<decimal>("ReceivableInvoiceRelationGetSumAmount", "ReceivableInvoiceRelationGetSumAmountResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
         }
 
         /// <summary>
@@ -1357,8 +1315,7 @@ namespace DataAgent
         /// <returns>应收开票拆分发生日期的最小值</returns>
         public DateTime ReceivableInvoiceRelationGetMinStartTime(string receivableId)
         {
-            MyServerResponse response = this.SendReceiveObject("ReceivableInvoiceRelationGetMinStartTime", "ReceivableInvoiceRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
-            return response.Success ? JsonConvert.DeserializeObject<DateTime>(response.Data) : default(DateTime);
+            return this.GetResult<DateTime>("ReceivableInvoiceRelationGetMinStartTime", "ReceivableInvoiceRelationGetMinStartTimeResult", new Dictionary<string, object>() { { "receivableId", receivableId } });
         }
 
         /// <summary>
@@ -1394,8 +1351,7 @@ namespace DataAgent
         /// <returns>列为：date|amount</returns>
         public DataTable ChartReceivableAmount(string timeType, DateTime timeStart, DateTime timeEnd)
         {
-            MyServerResponse response = this.SendReceiveObject("ChartReceivableAmount", "ChartReceivableAmountResult", new Dictionary<string, object>() { { "timeType", timeType }, { "timeStart", timeStart }, { "timeEnd", timeEnd } });
-            return response.Success ? JsonConvert.DeserializeObject<DataTable>(response.Data) : null;
+            return this.GetResult<DataTable>("ChartReceivableAmount", "ChartReceivableAmountResult", new Dictionary<string, object>() { { "timeType", timeType }, { "timeStart", timeStart }, { "timeEnd", timeEnd } });
         }
 
         /// <summary>
@@ -1407,8 +1363,7 @@ namespace DataAgent
         /// <returns>列为：date|amount</returns>
         public DataTable ChartPayableAmount(string timeType, DateTime timeStart, DateTime timeEnd)
         {
-            MyServerResponse response = this.SendReceiveObject("ChartPayableAmount", "ChartPayableAmountResult", new Dictionary<string, object>() { { "timeType", timeType }, { "timeStart", timeStart }, { "timeEnd", timeEnd } });
-            return response.Success ? JsonConvert.DeserializeObject<DataTable>(response.Data) : null;
+            return this.GetResult<DataTable>("ChartPayableAmount", "ChartPayableAmountResult", new Dictionary<string, object>() { { "timeType", timeType }, { "timeStart", timeStart }, { "timeEnd", timeEnd } });
         }
 
         /// <summary>
@@ -1419,8 +1374,7 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MySumItem> ChartCompany(DateTime timeStart, DateTime timeEnd)
         {
-            MyServerResponse response = this.SendReceiveObject("ChartCompany", "ChartCompanyResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
-            return response.Success ? JsonConvert.DeserializeObject<List<MySumItem>>(response.Data) : null;
+            return this.GetResult<List<MySumItem>>("ChartCompany", "ChartCompanyResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
         }
 
         /// <summary>
@@ -1431,8 +1385,7 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MySumItem> ChartProject(DateTime timeStart, DateTime timeEnd)
         {
-            MyServerResponse response = this.SendReceiveObject("ChartProject", "ChartProjectResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
-            return response.Success ? JsonConvert.DeserializeObject<List<MySumItem>>(response.Data) : null;
+            return this.GetResult<List<MySumItem>>("ChartProject", "ChartProjectResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
         }
 
         /// <summary>
@@ -1443,8 +1396,7 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MySumItem> ChartBank(DateTime timeStart, DateTime timeEnd)
         {
-            MyServerResponse response = this.SendReceiveObject("ChartBank", "ChartBankResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
-            return response.Success ? JsonConvert.DeserializeObject<List<MySumItem>>(response.Data) : null;
+            return this.GetResult<List<MySumItem>>("ChartBank", "ChartBankResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
         }
 
         /// <summary>
@@ -1455,8 +1407,7 @@ namespace DataAgent
         /// <returns>结果集</returns>
         public List<MyAgentSum> ChartAgent(DateTime timeStart, DateTime timeEnd)
         {
-            MyServerResponse response = this.SendReceiveObject("ChartAgent", "ChartAgentResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
-            return response.Success ? JsonConvert.DeserializeObject<List<MyAgentSum>>(response.Data) : null;
+            return this.GetResult<List<MyAgentSum>>("ChartAgent", "ChartAgentResult", new Dictionary<string, object>() { { "timeStart", timeStart }, { "timeEnd", timeEnd } });
         }
 
         /// <summary>
@@ -1465,8 +1416,7 @@ namespace DataAgent
         /// <returns>实体</returns>
         public MyDataStatus DataStatusGet()
         {
-            MyServerResponse response = this.SendReceiveObject("DataStatusGet", "DataStatusGetResult", new Dictionary<string, object>());
-            return response.Success ? JsonConvert.DeserializeObject<MyDataStatus>(response.Data) : null;
+            return this.GetResult<MyDataStatus>("DataStatusGet", "DataStatusGetResult", new Dictionary<string, object>());
         }
         #endregion
 
@@ -1477,8 +1427,7 @@ namespace DataAgent
         /// <returns>测试结果</returns>
         public List<MyUser> Test()
         {
-            MyServerResponse response = this.SendReceiveObject("Test", "TestResult", new Dictionary<string, object>());
-            return response.Success ? JsonConvert.DeserializeObject<List<MyUser>>(response.Data) : null;
+            return this.GetResult<List<MyUser>>("Test", "TestResult", new Dictionary<string, object>());
         }
         #endregion
         #endregion
