@@ -27,13 +27,13 @@ namespace DataServer
         private static readonly string[] TableNames = { "User", "Config", "Project", "Bank", "Employee", "Company", "Off", "Payable", "PayableDetail", "PayableDetailRelation", "PayableInvoice", "PayableInvoiceRelation", "Receivable", "ReceivableDetail", "ReceivableDetailRelation", "ReceivableInvoice", "ReceivableInvoiceRelation" };
 
         /// <summary>
-        /// Dates in the arguments stay strings until they are read into their typed property.
-        /// </summary>
-        /// <summary>
         /// The counters that give a bill or a payment without a No its number.
         /// </summary>
         private static readonly Dictionary<string, string> Counters = new Dictionary<string, string> { { "Payable", "NextNo_YF" }, { "PayableDetail", "NextNo_FK" }, { "Receivable", "NextNo_YS" }, { "ReceivableDetail", "NextNo_SK" } };
 
+        /// <summary>
+        /// Dates in the arguments stay strings until they are read into their typed property.
+        /// </summary>
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
 
         private readonly string dataFile;
