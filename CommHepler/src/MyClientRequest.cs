@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using ProtoBuf;
 
 namespace CommHepler;
@@ -20,12 +19,10 @@ public class MyClientRequest
 	[ProtoMember(1)]
 	public string Arguments
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
 			return this.arguments;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
 			this.arguments = value;
@@ -35,12 +32,10 @@ public class MyClientRequest
 	[ProtoMember(2)]
 	public string Sign
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
 			return this.sign;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
 			this.sign = value;
@@ -50,12 +45,10 @@ public class MyClientRequest
 	/// <summary>
 	/// Kept for serializers that create an empty instance and then set the properties.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public MyClientRequest()
 	{
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public MyClientRequest(string arguments, string sign)
 	{
 		this.arguments = arguments;

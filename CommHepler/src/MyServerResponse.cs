@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using ProtoBuf;
 
@@ -24,12 +23,10 @@ public class MyServerResponse
 	[ProtoMember(1)]
 	public bool Success
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
 			return this.success;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
 			this.success = value;
@@ -39,12 +36,10 @@ public class MyServerResponse
 	[ProtoMember(2)]
 	public string Message
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
 			return this.message;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
 			this.message = value;
@@ -54,19 +49,16 @@ public class MyServerResponse
 	[ProtoMember(3)]
 	public string Data
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
 			return this.data;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
 			this.data = value;
 		}
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public MyServerResponse()
 	{
 	}
@@ -74,7 +66,6 @@ public class MyServerResponse
 	/// <summary>
 	/// Stores data exactly as given. Use Get to turn an object into JSON.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public MyServerResponse(bool success, string message, string data)
 	{
 		this.success = success;
@@ -85,13 +76,11 @@ public class MyServerResponse
 	/// <summary>
 	/// Data is always JSON text here. A null object becomes the string "null", not a null Data.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static MyServerResponse Get(bool success, string message, object data)
 	{
 		return new MyServerResponse(success, message, JsonConvert.SerializeObject(data));
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static MyServerResponse Get(bool success, string message)
 	{
 		return MyServerResponse.Get(success, message, null);
@@ -101,13 +90,11 @@ public class MyServerResponse
 	/// A string argument binds to the message overload instead. A string meant as data needs the
 	/// three-argument form.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static MyServerResponse Get(bool success, object data)
 	{
 		return MyServerResponse.Get(success, null, data);
 	}
 
-	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static MyServerResponse Get(bool success)
 	{
 		return MyServerResponse.Get(success, null, null);
