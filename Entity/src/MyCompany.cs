@@ -150,13 +150,13 @@ namespace Entity
         /// </summary>
         public List<string> PayTypesList =>
             new List<string> { 
-                this.PayType, this.PayType_2, this.PayType_3, this.PayType_4, this.PayType_5 }.FindAll(m => true);
+                this.PayType, this.PayType_2, this.PayType_3, this.PayType_4, this.PayType_5 };
 
         /// <summary>
         /// Category2 is joined only when not null. For example "A" and "B" give "/A/B", "A" and
         /// null give "/A", and "A" with "" gives "/A/".
         /// </summary>
         public string CategoryPath =>
-            (("/" + this.Category1 + ((this.Category2 == null) ? null : "/")) + this.Category2);
+            "/" + this.Category1 + (this.Category2 == null ? null : "/") + this.Category2;
     }
 }
