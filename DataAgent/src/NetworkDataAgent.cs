@@ -124,7 +124,7 @@ namespace DataAgent
         }
 
         /// <summary>
-        /// 下一个单据号：1
+        /// 下一个单据号：应收
         /// </summary>
         public int ConfigNextNo_YS
         {
@@ -135,7 +135,7 @@ namespace DataAgent
         }
 
         /// <summary>
-        /// 下一个单据号：2
+        /// 下一个单据号：收款
         /// </summary>
         public int ConfigNextNo_SK
         {
@@ -146,7 +146,7 @@ namespace DataAgent
         }
 
         /// <summary>
-        /// 下一个单据号：3
+        /// 下一个单据号：应付
         /// </summary>
         public int ConfigNextNo_YF
         {
@@ -157,7 +157,7 @@ namespace DataAgent
         }
 
         /// <summary>
-        /// 下一个单据号：4
+        /// 下一个单据号：付款
         /// </summary>
         public int ConfigNextNo_FK
         {
@@ -291,7 +291,7 @@ namespace DataAgent
         }
 
         /// <summary>
-        /// 发送请求并接收josn字典对象
+        /// 发送请求并接收json字典对象
         /// </summary>
         /// <param name="sendType">发送类型</param>
         /// <param name="returnType">结果类型</param>
@@ -310,7 +310,7 @@ namespace DataAgent
         }
 
         /// <summary>
-        /// 发送请求并接收josn字典对象
+        /// 发送请求并接收json字典对象
         /// </summary>
         /// <typeparam name="T">请求类型</typeparam>
         /// <param name="sendType">发送类型</param>
